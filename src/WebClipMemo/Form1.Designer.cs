@@ -1,0 +1,737 @@
+using Resources;
+
+namespace WebClipMemo
+{
+    public partial class Form1 : System.Windows.Forms.Form
+    {
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources =
+                new System.ComponentModel.ComponentResourceManager(typeof(Form1));
+
+            this.ToolStripContainer1    = new System.Windows.Forms.ToolStripContainer();
+            this.ToolStrip1             = new System.Windows.Forms.ToolStrip();
+            this.lblEType               = new System.Windows.Forms.ToolStripLabel();
+            this.ToolStripSeparator3    = new System.Windows.Forms.ToolStripSeparator();
+            this.lblTag1                = new System.Windows.Forms.ToolStripLabel();
+            this.lblTab                 = new System.Windows.Forms.ToolStripLabel();
+            this.ToolStripSeparator2    = new System.Windows.Forms.ToolStripSeparator();
+            this.versionLabel           = new System.Windows.Forms.ToolStripLabel();
+            this.ToolStrip2             = new ToolStripEx();
+            this.cutButton              = new System.Windows.Forms.ToolStripButton();
+            this.copyButton             = new System.Windows.Forms.ToolStripButton();
+            this.undoButton             = new System.Windows.Forms.ToolStripButton();
+            this.ToolStripSeparator1    = new System.Windows.Forms.ToolStripSeparator();
+            this.btnOpen                = new System.Windows.Forms.ToolStripButton();
+            this.btnPaste               = new System.Windows.Forms.ToolStripButton();
+            this.btnDelLine             = new System.Windows.Forms.ToolStripButton();
+            this.btnCopyText            = new System.Windows.Forms.ToolStripButton();
+            this.btnCopyImage           = new System.Windows.Forms.ToolStripButton();
+            this.previousButton         = new System.Windows.Forms.ToolStripButton();
+            this.nextButton             = new System.Windows.Forms.ToolStripButton();
+            this.clearSelectionButton   = new System.Windows.Forms.ToolStripButton();
+            this.pageButton             = new System.Windows.Forms.ToolStripButton();
+            this.addButton              = new System.Windows.Forms.ToolStripButton();
+            this.confirmButton          = new System.Windows.Forms.ToolStripButton();
+            this.deleteKeyButton        = new System.Windows.Forms.ToolStripButton();
+            this.assignImageButton      = new System.Windows.Forms.ToolStripButton();
+            this.ToolStripSeparator5    = new System.Windows.Forms.ToolStripSeparator();
+            this.btnSave                = new System.Windows.Forms.ToolStripButton();
+            this.btnApp                 = new System.Windows.Forms.ToolStripButton();
+            this.btnSetting             = new System.Windows.Forms.ToolStripButton();
+
+            this.ToolStrip3             = new System.Windows.Forms.Panel();
+            this.lblSearch              = new System.Windows.Forms.Label();
+            this.fileNameBox            = new System.Windows.Forms.TextBox();
+            this.cmsSearch              = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.cutMenuItem            = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyMenuItem           = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiFnI                = new System.Windows.Forms.ToolStripMenuItem();
+            this.btnWH                  = new System.Windows.Forms.Button();
+
+            this.dlgOpen                = new System.Windows.Forms.OpenFileDialog();
+
+            this.cmsPic                 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.copyImageMenuItem      = new System.Windows.Forms.ToolStripMenuItem();
+            this.applyMenuItem          = new System.Windows.Forms.ToolStripMenuItem();
+
+            this.ToolTip1               = new System.Windows.Forms.ToolTip(this.components);
+            this.DeleteButton           = new System.Windows.Forms.Button();
+            this.AddButton              = new System.Windows.Forms.Button();
+            this.SplitContainer1        = new System.Windows.Forms.SplitContainer();
+            this.TextBox1               = new System.Windows.Forms.TextBox();
+            this.PageTabs               = new System.Windows.Forms.TabControl();
+            this.TabPage1               = new System.Windows.Forms.TabPage();
+            this.PagePanel              = new System.Windows.Forms.Panel();
+            this.TitleLabel             = new System.Windows.Forms.Label();
+            this.previewImageBox        = new System.Windows.Forms.PictureBox();
+            this.NoteTextBox            = new System.Windows.Forms.TextBox();
+            this.HintLabel              = new System.Windows.Forms.Label();
+            this.ImageBox               = new System.Windows.Forms.PictureBox();
+
+            this.dlgFolderBrowser       = new System.Windows.Forms.FolderBrowserDialog();
+
+            this.ToolStripContainer1.TopToolStripPanel.SuspendLayout();
+            this.ToolStripContainer1.SuspendLayout();
+            this.ToolStrip1.SuspendLayout();
+            this.ToolStrip2.SuspendLayout();
+            this.ToolStrip3.SuspendLayout();
+            this.cmsSearch.SuspendLayout();
+            this.cmsPic.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.SplitContainer1)).BeginInit();
+            this.SplitContainer1.Panel1.SuspendLayout();
+            this.SplitContainer1.Panel2.SuspendLayout();
+            this.SplitContainer1.SuspendLayout();
+            this.PageTabs.SuspendLayout();
+            this.TabPage1.SuspendLayout();
+            this.PagePanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.previewImageBox)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ImageBox)).BeginInit();
+            this.SuspendLayout();
+
+            // ToolStripContainer1
+            this.ToolStripContainer1.BottomToolStripPanelVisible = false;
+            this.ToolStripContainer1.ContentPanel.Size = new System.Drawing.Size(447, 0);
+            this.ToolStripContainer1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ToolStripContainer1.LeftToolStripPanelVisible = false;
+            this.ToolStripContainer1.Location = new System.Drawing.Point(0, 0);
+            this.ToolStripContainer1.Name = StringTable.GetString132();
+            this.ToolStripContainer1.Size = new System.Drawing.Size(447, 66);
+            this.ToolStripContainer1.TabIndex = 0;
+            this.ToolStripContainer1.Tag = StringTable.GetString133();
+            this.ToolStripContainer1.Text = StringTable.GetString134();
+            //--------------------
+            this.ToolStripContainer1.TopToolStripPanel.Controls.Add(this.ToolStrip1);
+            this.ToolStripContainer1.TopToolStripPanel.Controls.Add(this.ToolStrip2);
+
+            // ToolStrip1
+            this.ToolStrip1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.ToolStrip1.AutoSize = false;
+            this.ToolStrip1.BackColor = System.Drawing.SystemColors.Control;
+            this.ToolStrip1.Dock = System.Windows.Forms.DockStyle.None;
+            this.ToolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.ToolStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.ToolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.lblEType, this.ToolStripSeparator3, this.lblTag1, this.lblTab, this.ToolStripSeparator2, this.versionLabel});
+            this.ToolStrip1.Location = new System.Drawing.Point(0, 0);
+            this.ToolStrip1.Name = StringTable.GetString135();
+            this.ToolStrip1.Size = new System.Drawing.Size(447, 25);
+            this.ToolStrip1.Stretch = true;
+            this.ToolStrip1.TabIndex = 2;
+            this.ToolStrip1.Tag = StringTable.GetString136();
+            //-----
+            // lblEType
+            this.lblEType.AutoSize = false;
+            this.lblEType.BackColor = System.Drawing.SystemColors.Control;
+            this.lblEType.Font = new System.Drawing.Font(StringTable.GetString137(), 7F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.lblEType.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.lblEType.Name = StringTable.GetString138();
+            this.lblEType.Size = new System.Drawing.Size(75, 22);
+            this.lblEType.Text = StringTable.GetString139();
+            // ToolStripSeparator3
+            this.ToolStripSeparator3.AutoSize = false;
+            this.ToolStripSeparator3.Name = StringTable.GetString140();
+            this.ToolStripSeparator3.Size = new System.Drawing.Size(12, 25);
+            // lblTag1
+            this.lblTag1.AutoSize = false;
+            this.lblTag1.Font = new System.Drawing.Font(StringTable.GetString137(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.lblTag1.Name = StringTable.GetString141();
+            this.lblTag1.Size = new System.Drawing.Size(220, 22);
+            this.lblTag1.Text = StringTable.GetString142();
+            this.lblTag1.ToolTipText = StringTable.GetString143();
+            this.lblTag1.Click += new System.EventHandler(this.ShowHint2);
+            // lblTab
+            this.lblTab.Font = new System.Drawing.Font(StringTable.GetString137(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.lblTab.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.lblTab.Name = StringTable.GetString144();
+            this.lblTab.Size = new System.Drawing.Size(118, 22);
+            this.lblTab.Text = StringTable.GetString145();
+            this.lblTab.ToolTipText = StringTable.GetString146();
+            this.lblTab.Click += new System.EventHandler(this.ShowHint5);
+            // ToolStripSeparator2
+            this.ToolStripSeparator2.Name = StringTable.GetString147();
+            this.ToolStripSeparator2.Size = new System.Drawing.Size(6, 25);
+            // versionLabel
+            this.versionLabel.Font = new System.Drawing.Font(StringTable.GetString137(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.versionLabel.Name = StringTable.GetString148();
+            this.versionLabel.Size = new System.Drawing.Size(30, 15);
+            this.versionLabel.Text = StringTable.GetString45();
+            this.versionLabel.ToolTipText = StringTable.GetString149();
+
+            // ToolStrip2
+            this.ToolStrip2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.ToolStrip2.AutoSize = false;
+            this.ToolStrip2.BackColor = System.Drawing.Color.Khaki;
+            this.ToolStrip2.ClickThrough = true;
+            this.ToolStrip2.Dock = System.Windows.Forms.DockStyle.None;
+            this.ToolStrip2.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.ToolStrip2.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.ToolStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.cutButton,
+                this.copyButton,
+                this.undoButton,
+                this.ToolStripSeparator1,
+
+                this.btnOpen,
+                this.btnPaste,
+                this.btnDelLine,
+                this.btnCopyText,
+                this.btnCopyImage,
+
+                this.previousButton,
+                this.nextButton,
+                this.clearSelectionButton,
+                this.pageButton,
+                this.addButton,
+
+                this.confirmButton,
+                this.deleteKeyButton,
+                this.assignImageButton,
+                this.ToolStripSeparator5,
+
+                this.btnSave,
+                this.btnApp,
+                this.btnSetting});
+            this.ToolStrip2.Location = new System.Drawing.Point(0, 25);
+            this.ToolStrip2.Name = StringTable.GetString150();
+            this.ToolStrip2.Size = new System.Drawing.Size(447, 41);
+            this.ToolStrip2.Stretch = true;
+            this.ToolStrip2.TabIndex = 3;
+            this.ToolStrip2.Tag = StringTable.GetString151();
+            this.ToolStrip2.Text = StringTable.GetString152();
+
+            // cutButton
+            this.cutButton.BackColor = System.Drawing.Color.Transparent;
+            this.cutButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.cutButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString153())));
+            this.cutButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cutButton.Name = StringTable.GetString154();
+            this.cutButton.Size = new System.Drawing.Size(24, 38);
+            this.cutButton.Text = StringTable.GetString155();
+            this.cutButton.ToolTipText = StringTable.GetString156();
+            this.cutButton.Click += new System.EventHandler(this.FileNew);
+
+            // copyButton
+            this.copyButton.BackColor = System.Drawing.Color.Transparent;
+            this.copyButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.copyButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString157())));
+            this.copyButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.copyButton.Name = StringTable.GetString158();
+            this.copyButton.Size = new System.Drawing.Size(24, 38);
+            this.copyButton.Text = StringTable.GetString159();
+            this.copyButton.ToolTipText = StringTable.GetString160();
+            this.copyButton.Click += new System.EventHandler(this.FileOpen);
+
+            // undoButton
+            this.undoButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.undoButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString161())));
+            this.undoButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.undoButton.Name = StringTable.GetString162();
+            this.undoButton.Size = new System.Drawing.Size(24, 38);
+            this.undoButton.Text = StringTable.GetString163();
+            this.undoButton.ToolTipText = StringTable.GetString164();
+            this.undoButton.Click += new System.EventHandler(this.FileSave);
+
+            // ToolStripSeparator1
+            this.ToolStripSeparator1.AutoSize = false;
+            this.ToolStripSeparator1.Name = StringTable.GetString165();
+            this.ToolStripSeparator1.Size = new System.Drawing.Size(12, 27);
+
+            // btnOpen
+            this.btnOpen.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnOpen.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString166())));
+            this.btnOpen.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnOpen.Name = StringTable.GetString167();
+            this.btnOpen.Size = new System.Drawing.Size(24, 38);
+            this.btnOpen.Text = StringTable.GetString168();
+            this.btnOpen.ToolTipText = StringTable.GetString102();
+            this.btnOpen.Click += new System.EventHandler(this.OpenMemoFile);
+
+            // btnPaste
+            this.btnPaste.AutoSize = false;
+            this.btnPaste.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.btnPaste.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnPaste.Font = new System.Drawing.Font(StringTable.GetString169(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.btnPaste.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString170())));
+            this.btnPaste.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.btnPaste.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnPaste.Name = StringTable.GetString171();
+            this.btnPaste.Size = new System.Drawing.Size(24, 38);
+            this.btnPaste.Tag = StringTable.GetString172();
+            this.btnPaste.Text = StringTable.GetString173();
+            this.btnPaste.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.btnPaste.TextImageRelation = System.Windows.Forms.TextImageRelation.TextAboveImage;
+            this.btnPaste.ToolTipText = StringTable.GetString18();
+            this.btnPaste.Click += new System.EventHandler(this.Paste);
+
+            // btnDelLine
+            this.btnDelLine.AutoSize = false;
+            this.btnDelLine.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnDelLine.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString174())));
+            this.btnDelLine.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.btnDelLine.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnDelLine.Name = StringTable.GetString175();
+            this.btnDelLine.Size = new System.Drawing.Size(24, 38);
+            this.btnDelLine.Tag = StringTable.GetString176();
+            this.btnDelLine.Text = StringTable.GetString177();
+            this.btnDelLine.ToolTipText = StringTable.GetString178();
+            this.btnDelLine.Click += new System.EventHandler(this.DelLine);
+
+            // btnCopyText
+            this.btnCopyText.BackColor = System.Drawing.Color.Transparent;
+            this.btnCopyText.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnCopyText.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString179())));
+            this.btnCopyText.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnCopyText.Name = StringTable.GetString180();
+            this.btnCopyText.Size = new System.Drawing.Size(24, 38);
+            this.btnCopyText.Text = StringTable.GetString181();
+            this.btnCopyText.ToolTipText = StringTable.GetString25();
+            this.btnCopyText.Click += new System.EventHandler(this.CopyTextClick);
+
+            // btnCopyImage
+            this.btnCopyImage.BackColor = System.Drawing.Color.Transparent;
+            this.btnCopyImage.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnCopyImage.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString182())));
+            this.btnCopyImage.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnCopyImage.Name = StringTable.GetString183();
+            this.btnCopyImage.Size = new System.Drawing.Size(24, 38);
+            this.btnCopyImage.Text = StringTable.GetString184();
+            this.btnCopyImage.ToolTipText = StringTable.GetString185();
+            this.btnCopyImage.Click += new System.EventHandler(this.CopyImageClick);
+
+            // previousButton
+            this.previousButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.previousButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString186())));
+            this.previousButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.previousButton.Name = StringTable.GetString187();
+            this.previousButton.Size = new System.Drawing.Size(24, 38);
+            this.previousButton.Text = StringTable.GetString188();
+            this.previousButton.Click += new System.EventHandler(this.PageTop);
+
+            // nextButton
+            this.nextButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.nextButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString189())));
+            this.nextButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.nextButton.Name = StringTable.GetString190();
+            this.nextButton.Size = new System.Drawing.Size(24, 38);
+            this.nextButton.Text = StringTable.GetString168();
+            this.nextButton.ToolTipText = StringTable.GetString191();
+            this.nextButton.Click += new System.EventHandler(this.PageBottom);
+
+            // clearSelectionButton
+            this.clearSelectionButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.clearSelectionButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString192())));
+            this.clearSelectionButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.clearSelectionButton.Name = StringTable.GetString193();
+            this.clearSelectionButton.Size = new System.Drawing.Size(24, 38);
+            this.clearSelectionButton.Text = StringTable.GetString168();
+            this.clearSelectionButton.ToolTipText = StringTable.GetString194();
+            this.clearSelectionButton.Click += new System.EventHandler(this.CutClick);
+
+            // pageButton
+            this.pageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.pageButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString195())));
+            this.pageButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.pageButton.Name = StringTable.GetString196();
+            this.pageButton.Size = new System.Drawing.Size(24, 38);
+            this.pageButton.Text = StringTable.GetString168();
+            this.pageButton.ToolTipText = StringTable.GetString197();
+            this.pageButton.Click += new System.EventHandler(this.RemoveTabClick);
+
+            // addButton
+            this.addButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.addButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString198())));
+            this.addButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.addButton.Name = StringTable.GetString199();
+            this.addButton.Size = new System.Drawing.Size(24, 38);
+            this.addButton.Text = StringTable.GetString168();
+            this.addButton.ToolTipText = StringTable.GetString200();
+
+            // confirmButton
+            this.confirmButton.AutoSize = false;
+            this.confirmButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.confirmButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString201())));
+            this.confirmButton.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.confirmButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.confirmButton.Name = StringTable.GetString202();
+            this.confirmButton.Size = new System.Drawing.Size(24, 38);
+            this.confirmButton.Tag = StringTable.GetString203();
+            this.confirmButton.Text = StringTable.GetString155();
+            this.confirmButton.ToolTipText = StringTable.GetString13();
+            this.confirmButton.Click += new System.EventHandler(this.ApplyChanges);
+
+            // deleteKeyButton
+            this.deleteKeyButton.AutoSize = false;
+            this.deleteKeyButton.BackColor = System.Drawing.Color.Transparent;
+            this.deleteKeyButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString204())));
+            this.deleteKeyButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            this.deleteKeyButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.deleteKeyButton.Font = new System.Drawing.Font(StringTable.GetString205(), 4.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.deleteKeyButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.deleteKeyButton.Name = StringTable.GetString206();
+            this.deleteKeyButton.Size = new System.Drawing.Size(38, 38);
+            this.deleteKeyButton.Tag = StringTable.GetString207();
+            this.deleteKeyButton.TextAlign = System.Drawing.ContentAlignment.TopLeft;
+            this.deleteKeyButton.ToolTipText = StringTable.GetString208();
+            this.deleteKeyButton.Click += new System.EventHandler(this.SetRemoveMode);
+
+            // assignImageButton
+            this.assignImageButton.AutoSize = false;
+            this.assignImageButton.BackColor = System.Drawing.Color.Transparent;
+            this.assignImageButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString209())));
+            this.assignImageButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            this.assignImageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.assignImageButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.assignImageButton.Name = StringTable.GetString210();
+            this.assignImageButton.Size = new System.Drawing.Size(38, 38);
+            this.assignImageButton.Tag = StringTable.GetString207();
+            this.assignImageButton.Text = StringTable.GetString155();
+            this.assignImageButton.ToolTipText = StringTable.GetString211();
+            this.assignImageButton.Click += new System.EventHandler(this.SetAddMode);
+
+            // ToolStripSeparator5
+            this.ToolStripSeparator5.AutoSize = false;
+            this.ToolStripSeparator5.Name = StringTable.GetString212();
+            this.ToolStripSeparator5.Size = new System.Drawing.Size(12, 27);
+
+            // btnSave
+            this.btnSave.AutoSize = false;
+            this.btnSave.BackColor = System.Drawing.Color.Transparent;
+            this.btnSave.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnSave.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString213())));
+            this.btnSave.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnSave.Name = StringTable.GetString214();
+            this.btnSave.Size = new System.Drawing.Size(24, 38);
+            this.btnSave.Text = StringTable.GetString155();
+            this.btnSave.ToolTipText = StringTable.GetString215();
+            this.btnSave.Click += new System.EventHandler(this.SaveFile);
+
+            // btnApp
+            this.btnApp.BackColor = System.Drawing.Color.Transparent;
+            this.btnApp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnApp.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString216())));
+            this.btnApp.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnApp.Name = StringTable.GetString217();
+            this.btnApp.Size = new System.Drawing.Size(24, 24);
+            this.btnApp.Text = StringTable.GetString217();
+            this.btnApp.ToolTipText = StringTable.GetString218();
+
+            // btnSetting
+            this.btnSetting.BackColor = System.Drawing.Color.Transparent;
+            this.btnSetting.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnSetting.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString219())));
+            this.btnSetting.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnSetting.Name = StringTable.GetString220();
+            this.btnSetting.Size = new System.Drawing.Size(24, 24);
+            this.btnSetting.Text = StringTable.GetString155();
+            this.btnSetting.ToolTipText = StringTable.GetString221();
+            this.btnSetting.Click += new System.EventHandler(this.OpenSettings);
+
+            // ToolStrip3
+            this.ToolStrip3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.ToolStrip3.Controls.Add(this.lblSearch);
+            this.ToolStrip3.Controls.Add(this.fileNameBox);
+            this.ToolStrip3.Controls.Add(this.btnWH);
+            this.ToolStrip3.Location = new System.Drawing.Point(0, 66);
+            this.ToolStrip3.Name = StringTable.GetString222();
+            this.ToolStrip3.Size = new System.Drawing.Size(447, 28);
+            this.ToolStrip3.TabIndex = 1;
+            this.ToolStrip3.Tag = StringTable.GetString223();
+
+            // lblSearch
+            this.lblSearch.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblSearch.Location = new System.Drawing.Point(414, 3);
+            this.lblSearch.Name = StringTable.GetString224();
+            this.lblSearch.Size = new System.Drawing.Size(33, 22);
+            this.lblSearch.TabIndex = 2;
+            this.lblSearch.Tag = StringTable.GetString225();
+            this.lblSearch.Text = StringTable.GetString35();
+
+            // fileNameBox
+            this.fileNameBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.fileNameBox.BackColor = System.Drawing.Color.White;
+            this.fileNameBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.fileNameBox.ContextMenuStrip = this.cmsSearch;
+            this.fileNameBox.Location = new System.Drawing.Point(60, 3);
+            this.fileNameBox.Name = StringTable.GetString126();
+            this.fileNameBox.Size = new System.Drawing.Size(348, 22);
+            this.fileNameBox.TabIndex = 1;
+            this.fileNameBox.MouseHover += new System.EventHandler(this.spType);
+            this.fileNameBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.txtSearch_MouseUp);
+
+            // cmsSearch
+            this.cmsSearch.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.cmsSearch.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.cutMenuItem,
+                this.copyMenuItem,
+                this.tsmiFnI});
+            this.cmsSearch.Name = StringTable.GetString226();
+            this.cmsSearch.Size = new System.Drawing.Size(135, 82);
+            // cutMenuItem
+            this.cutMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString227())));
+            this.cutMenuItem.Name = StringTable.GetString228();
+            this.cutMenuItem.Size = new System.Drawing.Size(134, 26);
+            this.cutMenuItem.Text = StringTable.GetString200();
+            this.cutMenuItem.Click += new System.EventHandler(this.FnW);
+            // copyMenuItem
+            this.copyMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString229())));
+            this.copyMenuItem.Name = StringTable.GetString230();
+            this.copyMenuItem.Size = new System.Drawing.Size(134, 26);
+            this.copyMenuItem.Text = StringTable.GetString231();
+            this.copyMenuItem.Click += new System.EventHandler(this.FnWI);
+            // tsmiFnI
+            this.tsmiFnI.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString232())));
+            this.tsmiFnI.Name = StringTable.GetString233();
+            this.tsmiFnI.Size = new System.Drawing.Size(134, 26);
+            this.tsmiFnI.Text = StringTable.GetString234();
+            this.tsmiFnI.Click += new System.EventHandler(this.FnI);
+
+            // btnWH
+            this.btnWH.Font = new System.Drawing.Font(StringTable.GetString137(), 6F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.btnWH.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString235())));
+            this.btnWH.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
+            this.btnWH.Location = new System.Drawing.Point(0, 0);
+            this.btnWH.Name = StringTable.GetString236();
+            this.btnWH.Size = new System.Drawing.Size(58, 28);
+            this.btnWH.TabIndex = 0;
+            this.btnWH.Tag = StringTable.GetString237();
+            this.btnWH.TextAlign = System.Drawing.ContentAlignment.TopLeft;
+            this.ToolTip1.SetToolTip(this.btnWH, StringTable.GetString238());
+            this.btnWH.UseVisualStyleBackColor = true;
+            this.btnWH.Click += new System.EventHandler(this.ValidateFileName);
+
+            // dlgOpen
+            this.dlgOpen.FileName = StringTable.GetString239();
+
+            // cmsPic
+            this.cmsPic.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.cmsPic.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.copyImageMenuItem,
+                this.applyMenuItem});
+            this.cmsPic.Name = StringTable.GetString240();
+            this.cmsPic.Size = new System.Drawing.Size(228, Panel2MinSizeS);
+            // copyImageMenuItem
+            this.copyImageMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString241())));
+            this.copyImageMenuItem.Name = StringTable.GetString242();
+            this.copyImageMenuItem.Size = new System.Drawing.Size(227, 26);
+            this.copyImageMenuItem.Text = StringTable.GetString243();
+            this.copyImageMenuItem.Click += new System.EventHandler(this.FnTtoPC);
+            // applyMenuItem
+            this.applyMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString244())));
+            this.applyMenuItem.Name = StringTable.GetString245();
+            this.applyMenuItem.Size = new System.Drawing.Size(227, 26);
+            this.applyMenuItem.Text = StringTable.GetString246();
+            this.applyMenuItem.Click += new System.EventHandler(this.TextPastTAB);
+
+            // DeleteButton
+            this.DeleteButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString247())));
+            this.DeleteButton.Location = new System.Drawing.Point(30, 0);
+            this.DeleteButton.Name = StringTable.GetString115();
+            this.DeleteButton.Size = new System.Drawing.Size(60, 28);
+            this.DeleteButton.TabIndex = 14;
+            this.DeleteButton.Tag = StringTable.GetString248();
+            this.ToolTip1.SetToolTip(this.DeleteButton, StringTable.GetString238());
+            this.DeleteButton.UseVisualStyleBackColor = true;
+            this.DeleteButton.Click += new System.EventHandler(this.picTabBottom);
+
+            // AddButton
+            this.AddButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString249())));
+            this.AddButton.Location = new System.Drawing.Point(0, 0);
+            this.AddButton.Name = StringTable.GetString29();
+            this.AddButton.Size = new System.Drawing.Size(28, 28);
+            this.AddButton.TabIndex = 16;
+            this.AddButton.Tag = StringTable.GetString250();
+            this.ToolTip1.SetToolTip(this.AddButton, StringTable.GetString251());
+            this.AddButton.UseVisualStyleBackColor = true;
+            this.AddButton.Click += new System.EventHandler(this.picTabTop);
+
+            // SplitContainer1
+            this.SplitContainer1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                        | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.SplitContainer1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.SplitContainer1.Location = new System.Drawing.Point(0, ToolStrip_H1);
+            this.SplitContainer1.Name = StringTable.GetString124();
+            this.SplitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            //-----
+            this.SplitContainer1.Panel1.Controls.Add(this.TextBox1);
+            this.SplitContainer1.Panel1MinSize = 28;
+            this.SplitContainer1.Panel2.Controls.Add(this.PageTabs);
+            this.SplitContainer1.Panel2MinSize = Panel2MinSizeL;
+            this.SplitContainer1.Size = new System.Drawing.Size(447, 654);
+            this.SplitContainer1.SplitterDistance = 325;
+            this.SplitContainer1.TabIndex = 2;
+            this.SplitContainer1.Tag = StringTable.GetString252();
+            this.SplitContainer1.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.Form1OnResize);
+
+            // TextBox1
+            this.TextBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                        | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.TextBox1.BackColor = System.Drawing.Color.Ivory;
+            this.TextBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.TextBox1.ContextMenuStrip = this.cmsSearch;
+            this.TextBox1.Font = new System.Drawing.Font(StringTable.GetString253(), 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.TextBox1.Location = new System.Drawing.Point(3, 3);
+            this.TextBox1.Multiline = true;
+            this.TextBox1.Name = StringTable.GetString125();
+            this.TextBox1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.TextBox1.Size = new System.Drawing.Size(437, 319);
+            this.TextBox1.TabIndex = 2;
+            this.TextBox1.Tag = StringTable.GetString254();
+            this.TextBox1.DragDrop += new System.Windows.Forms.DragEventHandler(this.HandleTextDrop);
+            this.TextBox1.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEnterText);
+            this.TextBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form1MouseDown);
+            this.TextBox1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.RefreshToolbarOnMouse);
+
+            // PageTabs
+            this.PageTabs.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.PageTabs.Controls.Add(this.TabPage1);
+            this.PageTabs.ItemSize = new System.Drawing.Size(20, 20);
+            this.PageTabs.Location = new System.Drawing.Point(0, 0);
+            this.PageTabs.Name = StringTable.GetString255();
+            this.PageTabs.SelectedIndex = 0;
+            this.PageTabs.ShowToolTips = true;
+            this.PageTabs.Size = new System.Drawing.Size(447, 325);
+            this.PageTabs.TabIndex = 9;
+            this.PageTabs.Tag = StringTable.GetString256();
+            this.PageTabs.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.Form1OnResize);
+            this.PageTabs.SelectedIndexChanged += new System.EventHandler(this.toTabNum);
+            this.PageTabs.Deselecting += new System.Windows.Forms.TabControlCancelEventHandler(this.Form1OnResize);
+
+            // TabPage1
+            this.TabPage1.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.TabPage1.Controls.Add(this.PagePanel);
+            this.TabPage1.Controls.Add(this.ImageBox);
+            this.TabPage1.Location = new System.Drawing.Point(4, 24);
+            this.TabPage1.Name = StringTable.GetString257();
+            this.TabPage1.Padding = new System.Windows.Forms.Padding(3);
+            this.TabPage1.Size = new System.Drawing.Size(439, 297);
+            this.TabPage1.TabIndex = 0;
+            this.TabPage1.Text = StringTable.GetString26();
+
+            // PagePanel
+            this.PagePanel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.PagePanel.BackColor = System.Drawing.SystemColors.Control;
+            this.PagePanel.Controls.Add(this.TitleLabel);
+            this.PagePanel.Controls.Add(this.AddButton);
+            this.PagePanel.Controls.Add(this.DeleteButton);
+            this.PagePanel.Controls.Add(this.previewImageBox);
+            this.PagePanel.Controls.Add(this.NoteTextBox);
+            this.PagePanel.Controls.Add(this.HintLabel);
+            this.PagePanel.Location = new System.Drawing.Point(0, 0);
+            this.PagePanel.Name = StringTable.GetString116();
+            this.PagePanel.Size = new System.Drawing.Size(439, 28);
+            this.PagePanel.TabIndex = 9;
+            this.PagePanel.Tag = StringTable.GetString258();
+
+            // TitleLabel
+            this.TitleLabel.BackColor = System.Drawing.Color.PowderBlue;
+            this.TitleLabel.Location = new System.Drawing.Point(268, 3);
+            this.TitleLabel.Name = StringTable.GetString28();
+            this.TitleLabel.Size = new System.Drawing.Size(170, 22);
+            this.TitleLabel.TabIndex = 17;
+            this.TitleLabel.Text = StringTable.GetString28();
+            this.TitleLabel.Visible = false;
+
+            // previewImageBox
+            this.previewImageBox.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString259())));
+            this.previewImageBox.Location = new System.Drawing.Point(207, 0);
+            this.previewImageBox.Name = StringTable.GetString260();
+            this.previewImageBox.Size = new System.Drawing.Size(38, 38);
+            this.previewImageBox.TabIndex = 12;
+            this.previewImageBox.TabStop = false;
+            this.previewImageBox.Visible = false;
+
+            // NoteTextBox
+            this.NoteTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.NoteTextBox.BackColor = System.Drawing.Color.White;
+            this.NoteTextBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.NoteTextBox.ContextMenuStrip = this.cmsSearch;
+            this.NoteTextBox.Location = new System.Drawing.Point(93, 3);
+            this.NoteTextBox.Name = StringTable.GetString27();
+            this.NoteTextBox.Size = new System.Drawing.Size(307, 22);
+            this.NoteTextBox.TabIndex = 8;
+            this.NoteTextBox.Tag = StringTable.GetString261();
+            this.NoteTextBox.TextChanged += new System.EventHandler(this.picType);
+            this.NoteTextBox.MouseHover += new System.EventHandler(this.tbType);
+            this.NoteTextBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.picTextBox_MouseUp);
+
+            // HintLabel
+            this.HintLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.HintLabel.BackColor = System.Drawing.SystemColors.Control;
+            this.HintLabel.Location = new System.Drawing.Point(406, 3);
+            this.HintLabel.Name = StringTable.GetString87();
+            this.HintLabel.Size = new System.Drawing.Size(37, 22);
+            this.HintLabel.TabIndex = 11;
+            this.HintLabel.Tag = StringTable.GetString262();
+            this.HintLabel.Text = StringTable.GetString5();
+            this.HintLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+
+            // ImageBox
+            this.ImageBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                        | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.ImageBox.BackColor = System.Drawing.Color.AliceBlue;
+            this.ImageBox.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.ImageBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ImageBox.ContextMenuStrip = this.cmsPic;
+            this.ImageBox.Location = new System.Drawing.Point(3, PictureBox_T1);
+            this.ImageBox.Name = StringTable.GetString15();
+            this.ImageBox.Size = new System.Drawing.Size(433, FormTP2_Hmin);
+            this.ImageBox.TabIndex = 5;
+            this.ImageBox.TabStop = false;
+            this.ImageBox.Tag = StringTable.GetString0();
+            this.ImageBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.DropData);
+            this.ImageBox.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEnterData);
+
+            // Form1
+            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.SystemColors.Control;
+            this.ClientSize = new System.Drawing.Size(447, 752);
+            this.Controls.Add(this.SplitContainer1);
+            this.Controls.Add(this.ToolStrip3);
+            this.Controls.Add(this.ToolStripContainer1);
+            this.Font = new System.Drawing.Font(StringTable.GetString137(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.GetString263())));
+            this.Name = StringTable.GetString264();
+            this.Tag = StringTable.GetString265();
+            this.Text = StringTable.GetString266();
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+            this.Load += new System.EventHandler(this.Form1_Load);
+            this.ResizeEnd += new System.EventHandler(this.Form1_ResizeEnd);
+            this.DragOver += new System.Windows.Forms.DragEventHandler(this.HandleDragOver);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleKeyDown);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ResetPendingKeys);
+            this.Resize += new System.EventHandler(this.Form1_Resize);
+
+            this.ToolStripContainer1.TopToolStripPanel.ResumeLayout(false);
+            this.ToolStripContainer1.ResumeLayout(false);
+            this.ToolStripContainer1.PerformLayout();
+            this.ToolStrip1.ResumeLayout(false);
+            this.ToolStrip1.PerformLayout();
+            this.ToolStrip2.ResumeLayout(false);
+            this.ToolStrip2.PerformLayout();
+            this.ToolStrip3.ResumeLayout(false);
+            this.ToolStrip3.PerformLayout();
+            this.cmsSearch.ResumeLayout(false);
+            this.cmsPic.ResumeLayout(false);
+            this.SplitContainer1.Panel1.ResumeLayout(false);
+            this.SplitContainer1.Panel1.PerformLayout();
+            this.SplitContainer1.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.SplitContainer1)).EndInit();
+            this.SplitContainer1.ResumeLayout(false);
+            this.PageTabs.ResumeLayout(false);
+            this.TabPage1.ResumeLayout(false);
+            this.PagePanel.ResumeLayout(false);
+            this.PagePanel.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.previewImageBox)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ImageBox)).EndInit();
+            this.ResumeLayout(false);
+        }
+    }
+}
