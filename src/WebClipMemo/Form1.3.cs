@@ -175,9 +175,9 @@ namespace WebClipMemo
                 {
                     // The status button is swapped for the busy button while files go to the
                     // recycle bin, and swapped back afterwards.
-                    statusButton.Visible = false;
-                    busyButton.Visible = true;
-                    busyButton.Enabled = true;
+                    btnSave.Visible = false;
+                    btnApp.Visible = true;
+                    btnApp.Enabled = true;
 
                     NativeRecord deleteOperation = new NativeRecord();
                     deleteOperation.Style = 3;
@@ -189,10 +189,10 @@ namespace WebClipMemo
                         SHFileOperation(ref deleteOperation);
                         recycledCount += 1;
                     }
-                    busyButton.Visible = false;
-                    statusButton.Visible = true;
-                    statusButton.Enabled = true;
-                    commandStrip.Refresh();
+                    btnApp.Visible = false;
+                    btnSave.Visible = true;
+                    btnSave.Enabled = true;
+                    ToolStrip2.Refresh();
                 }
 
                 if (PageTabs.TabPages.Count > 1 || ImageBox.Image != null)
@@ -687,20 +687,20 @@ namespace WebClipMemo
                             // The splitter event is suppressed while the distance is set from code
                             // here.
                             suppressSplitterEvent = true;
-                            mainSplit.SplitterDistance = splitterDistance;
+                            SplitContainer1.SplitterDistance = splitterDistance;
                             suppressSplitterEvent = false;
                         }
-                        toolbarStrip.Top = 0;
-                        toolbarStrip.Visible = true;
-                        commandStrip.Top = toolbarStrip.Height;
-                        bodyPanel.Top = toolbarStrip.Height + commandStrip.Height;
+                        ToolStrip1.Top = 0;
+                        ToolStrip1.Visible = true;
+                        ToolStrip2.Top = ToolStrip1.Height;
+                        ToolStrip3.Top = ToolStrip1.Height + ToolStrip2.Height;
                     }
                     else
                     {
                         toolStripHeight = ToolStrip_H2;
-                        toolbarStrip.Visible = false;
-                        commandStrip.Top = 0;
-                        bodyPanel.Top = commandStrip.Height;
+                        ToolStrip1.Visible = false;
+                        ToolStrip2.Top = 0;
+                        ToolStrip3.Top = ToolStrip2.Height;
                     }
                     // The stored height is changed before AdjustLayout runs.
                     formHeight += 1;
@@ -754,7 +754,7 @@ namespace WebClipMemo
                                     formHeight = minHeight2;
                                 }
                             }
-                            mainSplit.Panel2MinSize = Panel2MinSizeL;
+                            SplitContainer1.Panel2MinSize = Panel2MinSizeL;
                             pictureTop = PictureBox_T1;
                             // Uses the same height formula as for the toolbar, now with the larger
                             // picture top that the page controls need.
@@ -762,7 +762,7 @@ namespace WebClipMemo
                             if (formHeight < requiredHeight2)
                             {
                                 splitterDistance = formHeight - (51 + toolStripHeight + pictureTop + 58);
-                                mainSplit.SplitterDistance = splitterDistance;
+                                SplitContainer1.SplitterDistance = splitterDistance;
                             }
                             PagePanel.Visible = true;
                             AddButton.Visible = true;
@@ -773,7 +773,7 @@ namespace WebClipMemo
                         }
                         else
                         {
-                            mainSplit.Panel2MinSize = Panel2MinSizeS;
+                            SplitContainer1.Panel2MinSize = Panel2MinSizeS;
                             pictureTop = 3;
                             PagePanel.Visible = false;
                             AddButton.Visible = false;
@@ -1035,23 +1035,7 @@ namespace WebClipMemo
             if (dropDisabled == true)
             {
                 // 解説モード終了
-                dropDisabled = false;
-
-                TextBox1.ReadOnly = false;
-                TextBox1.TabStop = true;
-                fileNameBox.ReadOnly = false;
-                fileNameBox.BackColor = Color.White;
-                checkNameButton.Enabled = true;
-                AddButton.Enabled = true;
-                DeleteButton.Enabled = true;
-                NoteTextBox.ReadOnly = false;
-                NoteTextBox.BackColor = Color.White;
-
-                TextBox1.AllowDrop = true;
-                ImageBox.AllowDrop = true;
-
-                mainSplit.Panel1.BackColor = Color.Gray;
-                imageArea.BackColor = Color.Gray;
+                SetExplanationMode(false);
             }
             else
             {
@@ -1068,7 +1052,7 @@ namespace WebClipMemo
                 deleteKeyButton.BackColor = Color.Transparent;
                 assignImageButton.BackgroundImage = previewImageBox.Image;
                 pendingDeletion = StringTable.GetString0();
-                pasteTextMenuItem.Enabled = false;
+                tsmiFnI.Enabled = false;
                 applyMenuItem.Enabled = false;
                 ClearExtraTabs();
 
@@ -1294,15 +1278,15 @@ namespace WebClipMemo
         private void UpdatePasteButtons()
         {
             // The paste and copy items are enabled according to what is on the clipboard.
-            IDataObject data = Clipboard.GetDataObject();
+            IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
 
             if (data.GetDataPresent(DataFormats.Text))
             {
-                pasteTextMenuItem.Enabled = true;
+                tsmiFnI.Enabled = true;
             }
             else
             {
-                pasteTextMenuItem.Enabled = false;
+                tsmiFnI.Enabled = false;
             }
 
             if (data.GetDataPresent(DataFormats.Bitmap))
@@ -1352,7 +1336,7 @@ namespace WebClipMemo
 
                     if (extension == StringTable.GetString35())
                     {
-                        pasteTextMenuItem.Enabled = true;
+                        tsmiFnI.Enabled = true;
                     }
                 }
             }

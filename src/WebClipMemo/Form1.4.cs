@@ -42,6 +42,9 @@ namespace WebClipMemo
             NameDescending,
             Date,
             DateDescending,
+            TextOnly,
+            ImageOnly,
+            None2,
         }
 
         private enum StatusKind

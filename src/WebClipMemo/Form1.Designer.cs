@@ -4,6 +4,15 @@ namespace WebClipMemo
 {
     public partial class Form1 : System.Windows.Forms.Form
     {
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -50,7 +59,7 @@ namespace WebClipMemo
             this.tsmiFnI                = new System.Windows.Forms.ToolStripMenuItem();
             this.btnWH                  = new System.Windows.Forms.Button();
 
-            this.dlgOpen                = new System.Windows.Forms.OpenFileDialog();
+            this.openFileDialog                = new System.Windows.Forms.OpenFileDialog();
 
             this.cmsPic                 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.copyImageMenuItem      = new System.Windows.Forms.ToolStripMenuItem();
@@ -70,7 +79,7 @@ namespace WebClipMemo
             this.HintLabel              = new System.Windows.Forms.Label();
             this.ImageBox               = new System.Windows.Forms.PictureBox();
 
-            this.dlgFolderBrowser       = new System.Windows.Forms.FolderBrowserDialog();
+            this.folderDialog       = new System.Windows.Forms.FolderBrowserDialog();
 
             this.ToolStripContainer1.TopToolStripPanel.SuspendLayout();
             this.ToolStripContainer1.SuspendLayout();
@@ -209,7 +218,7 @@ namespace WebClipMemo
             this.cutButton.Size = new System.Drawing.Size(24, 38);
             this.cutButton.Text = StringTable.GetString155();
             this.cutButton.ToolTipText = StringTable.GetString156();
-            this.cutButton.Click += new System.EventHandler(this.FileNew);
+            this.cutButton.Click += new System.EventHandler(this.ShowTextView);
 
             // copyButton
             this.copyButton.BackColor = System.Drawing.Color.Transparent;
@@ -220,7 +229,7 @@ namespace WebClipMemo
             this.copyButton.Size = new System.Drawing.Size(24, 38);
             this.copyButton.Text = StringTable.GetString159();
             this.copyButton.ToolTipText = StringTable.GetString160();
-            this.copyButton.Click += new System.EventHandler(this.FileOpen);
+            this.copyButton.Click += new System.EventHandler(this.ShowImageView);
 
             // undoButton
             this.undoButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
@@ -230,7 +239,7 @@ namespace WebClipMemo
             this.undoButton.Size = new System.Drawing.Size(24, 38);
             this.undoButton.Text = StringTable.GetString163();
             this.undoButton.ToolTipText = StringTable.GetString164();
-            this.undoButton.Click += new System.EventHandler(this.FileSave);
+            this.undoButton.Click += new System.EventHandler(this.ShowTextAndImageView);
 
             // ToolStripSeparator1
             this.ToolStripSeparator1.AutoSize = false;
@@ -500,8 +509,8 @@ namespace WebClipMemo
             this.btnWH.UseVisualStyleBackColor = true;
             this.btnWH.Click += new System.EventHandler(this.ValidateFileName);
 
-            // dlgOpen
-            this.dlgOpen.FileName = StringTable.GetString239();
+            // openFileDialog
+            this.openFileDialog.FileName = StringTable.GetString239();
 
             // cmsPic
             this.cmsPic.ImageScalingSize = new System.Drawing.Size(20, 20);
@@ -515,7 +524,7 @@ namespace WebClipMemo
             this.copyImageMenuItem.Name = StringTable.GetString242();
             this.copyImageMenuItem.Size = new System.Drawing.Size(227, 26);
             this.copyImageMenuItem.Text = StringTable.GetString243();
-            this.copyImageMenuItem.Click += new System.EventHandler(this.FnTtoPC);
+            this.copyImageMenuItem.Click += new System.EventHandler(this.CopyImageClick);
             // applyMenuItem
             this.applyMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString244())));
             this.applyMenuItem.Name = StringTable.GetString245();
@@ -532,7 +541,7 @@ namespace WebClipMemo
             this.DeleteButton.Tag = StringTable.GetString248();
             this.ToolTip1.SetToolTip(this.DeleteButton, StringTable.GetString238());
             this.DeleteButton.UseVisualStyleBackColor = true;
-            this.DeleteButton.Click += new System.EventHandler(this.picTabBottom);
+            this.DeleteButton.Click += new System.EventHandler(this.PasteImageButton_Click);
 
             // AddButton
             this.AddButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString249())));
@@ -543,7 +552,7 @@ namespace WebClipMemo
             this.AddButton.Tag = StringTable.GetString250();
             this.ToolTip1.SetToolTip(this.AddButton, StringTable.GetString251());
             this.AddButton.UseVisualStyleBackColor = true;
-            this.AddButton.Click += new System.EventHandler(this.picTabTop);
+            this.AddButton.Click += new System.EventHandler(this.DownLoadButton_Click);
 
             // SplitContainer1
             this.SplitContainer1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
@@ -654,8 +663,8 @@ namespace WebClipMemo
             this.NoteTextBox.Size = new System.Drawing.Size(307, 22);
             this.NoteTextBox.TabIndex = 8;
             this.NoteTextBox.Tag = StringTable.GetString261();
-            this.NoteTextBox.TextChanged += new System.EventHandler(this.picType);
-            this.NoteTextBox.MouseHover += new System.EventHandler(this.tbType);
+            this.NoteTextBox.TextChanged += new System.EventHandler(this.PictureTextBox_TextChanged);
+            this.NoteTextBox.MouseHover += new System.EventHandler(this.textBox_MouseHover);
             this.NoteTextBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.picTextBox_MouseUp);
 
             // HintLabel
@@ -704,10 +713,10 @@ namespace WebClipMemo
             this.Load += new System.EventHandler(this.Form1_Load);
             this.ResizeEnd += new System.EventHandler(this.Form1_ResizeEnd);
             this.DragOver += new System.Windows.Forms.DragEventHandler(this.HandleDragOver);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.AdjustLayout);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleKeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ResetPendingKeys);
-            this.Resize += new System.EventHandler(this.Form1_Resize);
+            this.Resize += new System.EventHandler(this.AdjustLayout);
 
             this.ToolStripContainer1.TopToolStripPanel.ResumeLayout(false);
             this.ToolStripContainer1.ResumeLayout(false);
@@ -733,5 +742,63 @@ namespace WebClipMemo
             ((System.ComponentModel.ISupportInitialize)(this.ImageBox)).EndInit();
             this.ResumeLayout(false);
         }
+
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.ToolStripContainer ToolStripContainer1;
+        private System.Windows.Forms.ToolStrip ToolStrip1;
+        private System.Windows.Forms.ToolStripLabel lblEType;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator3;
+        private System.Windows.Forms.ToolStripLabel lblTag1;
+        private System.Windows.Forms.ToolStripLabel lblTab;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator2;
+        private System.Windows.Forms.ToolStripLabel versionLabel;
+        private ToolStripEx ToolStrip2;
+        private System.Windows.Forms.ToolStripButton cutButton;
+        private System.Windows.Forms.ToolStripButton copyButton;
+        private System.Windows.Forms.ToolStripButton undoButton;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator1;
+        private System.Windows.Forms.ToolStripButton btnOpen;
+        private System.Windows.Forms.ToolStripButton btnPaste;
+        private System.Windows.Forms.ToolStripButton btnDelLine;
+        private System.Windows.Forms.ToolStripButton btnCopyText;
+        private System.Windows.Forms.ToolStripButton btnCopyImage;
+        private System.Windows.Forms.ToolStripButton previousButton;
+        private System.Windows.Forms.ToolStripButton nextButton;
+        private System.Windows.Forms.ToolStripButton clearSelectionButton;
+        private System.Windows.Forms.ToolStripButton pageButton;
+        private System.Windows.Forms.ToolStripButton addButton;
+        private System.Windows.Forms.ToolStripButton confirmButton;
+        private System.Windows.Forms.ToolStripButton deleteKeyButton;
+        private System.Windows.Forms.ToolStripButton assignImageButton;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator5;
+        private System.Windows.Forms.ToolStripButton btnSave;
+        private System.Windows.Forms.ToolStripButton btnApp;
+        private System.Windows.Forms.ToolStripButton btnSetting;
+        private System.Windows.Forms.Panel ToolStrip3;
+        private System.Windows.Forms.Label lblSearch;
+        private System.Windows.Forms.TextBox fileNameBox;
+        private System.Windows.Forms.ContextMenuStrip cmsSearch;
+        private System.Windows.Forms.ToolStripMenuItem cutMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tsmiFnI;
+        private System.Windows.Forms.Button btnWH;
+        private System.Windows.Forms.OpenFileDialog openFileDialog;
+        private System.Windows.Forms.ContextMenuStrip cmsPic;
+        private System.Windows.Forms.ToolStripMenuItem copyImageMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem applyMenuItem;
+        private System.Windows.Forms.ToolTip ToolTip1;
+        private System.Windows.Forms.Button DeleteButton;
+        private System.Windows.Forms.Button AddButton;
+        private System.Windows.Forms.SplitContainer SplitContainer1;
+        private System.Windows.Forms.TextBox TextBox1;
+        private System.Windows.Forms.TabControl PageTabs;
+        private System.Windows.Forms.TabPage TabPage1;
+        private System.Windows.Forms.Panel PagePanel;
+        private System.Windows.Forms.Label TitleLabel;
+        private System.Windows.Forms.PictureBox previewImageBox;
+        private System.Windows.Forms.TextBox NoteTextBox;
+        private System.Windows.Forms.Label HintLabel;
+        private System.Windows.Forms.PictureBox ImageBox;
+        private System.Windows.Forms.FolderBrowserDialog folderDialog;
     }
 }

@@ -84,7 +84,7 @@ namespace WebClipMemo
 				Clipboard.Clear();
 				copyImageMenuItem.Enabled = false;
 			} else {
-				d = Clipboard.GetDataObject();
+				d = Clipboard.GetDataObject() ?? new DataObject();
 				if (d.GetDataPresent(DataFormats.FileDrop)) {
 					Clipboard.Clear();
 					copyImageMenuItem.Enabled = false;

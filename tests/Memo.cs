@@ -1,0 +1,90 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace WebClipMemo.Tests
+{
+    /// <summary>Starts the memo window as the program does and plays a user's actions on it.</summary>
+    internal static class Memo
+    {
+        public static readonly string Ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebClipMemo.ini");
+
+        /// <summary>Edit mode (StartEdit on) in the view of the viewer token: S1 text, S2 images, else both.</summary>
+        public static string Edit(string viewer = "S364", string more = "") => "[S486]\nS487=S481\nS488=" + viewer + "\n" + more;
+
+        public static Form1 Start(string ini)
+        {
+            if (ini == null) File.Delete(Ini); else File.WriteAllText(Ini, ini);
+            var form = new Form1();
+            form.Show();
+            Pump();
+            return form;
+        }
+
+        public static void Pump()
+        {
+            for (int i = 0; i < 10; i++) Application.DoEvents();
+        }
+
+        public static T C<T>(this Form1 form, string name) => Ui.Get<T>(form, name);
+
+        public static void Press(this Form1 form, string item)
+        {
+            var field = Ui.Get<object>(form, item);
+            if (field is ToolStripItem tsi) tsi.PerformClick(); else ((Button)field).PerformClick();
+            Pump();
+        }
+
+        /// <summary>Raises the control's drag events as a drop of data; returns the effect DragEnter chose.</summary>
+        public static DragDropEffects Drop(Control target, IDataObject data, bool dropIt = true)
+        {
+            var args = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+            Raise(target, "OnDragEnter", args);
+            if (dropIt && args.Effect == DragDropEffects.Copy) Raise(target, "OnDragDrop", args);
+            Pump();
+            return args.Effect;
+        }
+
+        public static DragDropEffects DropFiles(Control target, params string[] files) => Drop(target, new DataObject(DataFormats.FileDrop, files));
+
+        public static void Raise(Control target, string method, EventArgs args)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { args });
+        }
+
+        public static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "wcm-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>A PNG of the given size and colour.</summary>
+        public static string Png(string dir, string name, int size, Color color)
+        {
+            string path = Path.Combine(dir, name);
+            using (var b = new Bitmap(size, size))
+            {
+                using (var g = Graphics.FromImage(b)) g.Clear(color);
+                b.Save(path, ImageFormat.Png);
+            }
+            return path;
+        }
+
+        /// <summary>The page name box, title and picture of page i.</summary>
+        public static TextBox PageName(this Form1 form, int i) => (TextBox)Page(form, i, "S27");
+        public static PictureBox PagePicture(this Form1 form, int i) => (PictureBox)Page(form, i, "S15");
+
+        private static Control Page(Form1 form, int i, string name)
+        {
+            var tabs = form.C<TabControl>("PageTabs");
+            tabs.SelectedIndex = i;
+            Pump();
+            return tabs.TabPages[i].Controls.Find(name, true).First();
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace WebClipMemo.Tests
+{
+    public class ViewTests
+    {
+        [Theory]
+        [InlineData("cutButton", true, false)]
+        [InlineData("copyButton", false, true)]
+        [InlineData("undoButton", true, true)]
+        public void EachViewButtonShowsItsPanesAndIsTheDisabledOne(string button, bool text, bool images)
+        {
+            Ui.Run(() =>
+            {
+                var form = Memo.Start(Memo.Edit("S0"));
+                form.Press(button);
+                var split = form.C<SplitContainer>("SplitContainer1");
+                Assert.Equal(text, !split.Panel1Collapsed);
+                Assert.Equal(images, !split.Panel2Collapsed);
+                foreach (var name in new[] { "cutButton", "copyButton", "undoButton" })
+                    Assert.Equal(name != button, form.C<ToolStripButton>(name).Enabled);
+                Assert.Equal(text, form.C<ToolStripButton>("deleteKeyButton").Visible);
+                Assert.Equal(images, form.C<ToolStripButton>("assignImageButton").Visible);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void StartEditOpensTheStartViewerView()
+        {
+            Ui.Run(() =>
+            {
+                var form = Memo.Start(Memo.Edit("S2"));
+                Assert.False(form.C<ToolStripButton>("copyButton").Enabled);
+                Assert.True(form.C<SplitContainer>("SplitContainer1").Panel1Collapsed);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void AViewButtonEndsExplanationMode()
+        {
+            Ui.Run(() =>
+            {
+                var form = Memo.Start(null);
+                var memo = form.C<TextBox>("TextBox1");
+                Assert.True(memo.ReadOnly);
+                form.Press("cutButton");
+                Assert.False(memo.ReadOnly);
+                Assert.True(memo.AllowDrop);
+                Assert.True(form.C<PictureBox>("ImageBox").AllowDrop);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void ResizeKeepsThePanesFilledTheSplitterAndTheMinimumHeight()
+        {
+            Ui.Run(() =>
+            {
+                var form = Memo.Start(Memo.Edit());
+                var split = form.C<SplitContainer>("SplitContainer1");
+                var tabs = form.C<TabControl>("PageTabs");
+                split.SplitterDistance = 200;
+                Memo.Pump();
+                form.Height += 150;
+                Memo.Pump();
+                Assert.Equal(200, split.SplitterDistance);
+                Assert.Equal(form.ClientSize.Height, split.Bottom);
+                Assert.Equal(split.Panel2.ClientSize, tabs.Size);
+                var memo = form.C<TextBox>("TextBox1");
+                Assert.Equal(split.Panel1.ClientSize.Height - 6, memo.Height);
+
+                form.Height = 100;
+                Memo.Pump();
+                Assert.Equal(263, form.Height);
+                Assert.Equal(split.Panel2.ClientSize, tabs.Size);
+                form.Dispose();
+            });
+        }
+    }
+}
