@@ -51,6 +51,15 @@ namespace WebClipMemo.Tests
 
         public static DragDropEffects DropFiles(Control target, params string[] files) => Drop(target, new DataObject(DataFormats.FileDrop, files));
 
+        /// <summary>A key press sent to the control as the message loop sends it.</summary>
+        public static void Key(Control target, Keys key)
+        {
+            var down = Message.Create(target.Handle, 0x0100, (IntPtr)(int)key, IntPtr.Zero);
+            if (!target.PreProcessMessage(ref down))
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { down });
+            Pump();
+        }
+
         public static void Raise(Control target, string method, EventArgs args)
         {
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { args });

@@ -68,6 +68,7 @@ namespace WebClipMemo
         private int pictureTop = PictureBox_T1;
         private Form2 hint2;
         private Form5 hint5;
+        private TextBox menuTextBox;
 
         public static int FormLeft { get; set; }
         public static int FormTop { get; set; }
@@ -333,10 +334,10 @@ namespace WebClipMemo
             DropData(sender, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         }
 
-        // cmsSearch を開いたテキストボックス
+        // cmsSearch を開いたテキストボックス (右クリックされたボックス)
         private TextBox MenuTextBox()
         {
-            return cmsSearch.SourceControl as TextBox ?? TextBox1;
+            return menuTextBox ?? TextBox1;
         }
 
         private void FnW(object sender, EventArgs e)
@@ -370,6 +371,7 @@ namespace WebClipMemo
 
         private void txtSearch_MouseUp(object sender, MouseEventArgs e)
         {
+            menuTextBox = (TextBox)sender;
             bool selected = ((TextBox)sender).SelectionLength > 0;
             cutMenuItem.Enabled = selected;
             copyMenuItem.Enabled = selected;
@@ -382,6 +384,7 @@ namespace WebClipMemo
 
         private void Form1MouseDown(object sender, MouseEventArgs e)
         {
+            menuTextBox = TextBox1;
             if (e.Button == MouseButtons.Right)
             {
                 UpdatePasteButtons();

@@ -1,0 +1,171 @@
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WebClipMemo.Tests
+{
+    public class MemoTextTests
+    {
+        private static Form1 Start(out TextBox memo, string viewer = "S1")
+        {
+            var form = Memo.Start(Memo.Edit(viewer));
+            form.Activate();
+            memo = form.C<TextBox>("TextBox1");
+            memo.Focus();
+            Memo.Pump();
+            return form;
+        }
+
+        [Fact]
+        public void PasteInsertsTheClipboardTextAtTheCaret()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(out var memo, "S0");
+                memo.Text = "xy";
+                memo.SelectionStart = 1;
+                Clipboard.SetText("a\nb");
+                form.Press("btnPaste");
+                Assert.Equal("xa\nby", memo.Text.Replace("\r\n", "\n"));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void CutThenConfirmBringsTheTextBack()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(out var memo);
+                memo.Text = "hello world";
+                memo.Select(0, 6);
+                form.Press("clearSelectionButton");
+                Assert.Equal("world", memo.Text);
+                Assert.Equal("hello ", Clipboard.GetText());
+                Assert.True(form.C<ToolStripButton>("confirmButton").Enabled);
+                form.Press("confirmButton");
+                Assert.Equal("hello world", memo.Text);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void DeleteRunShowsItsPreviewAndConfirmRestoresIt()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(out var memo);
+                memo.Text = "abcdef";
+                memo.SelectionStart = 1;
+                for (int i = 0; i < 3; i++)
+                {
+                    Memo.Key(memo, Keys.Delete);
+                }
+                Assert.Equal("aef", memo.Text);
+                Assert.Equal("bcd", form.C<ToolStripButton>("deleteKeyButton").Text);
+                form.Press("confirmButton");
+                Assert.Equal("abcdef", memo.Text);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void DeleteLineRemovesTheCaretsLineAndConfirmRestoresIt()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(out var memo);
+                memo.Text = "one\ntwo\nthree";
+                memo.SelectionStart = 5;
+                form.Press("btnDelLine");
+                Assert.Equal("one\nthree", memo.Text);
+                Assert.Equal("two", form.C<ToolStripButton>("deleteKeyButton").Text.TrimEnd());
+                form.Press("confirmButton");
+                Assert.Equal("one\ntwo\nthree", memo.Text);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void CopyAllPutsTheWholeMemoOnTheClipboardAndAsksWithASelection()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(out var memo);
+                memo.Text = "whole memo";
+                form.Press("btnCopyText");
+                Assert.Equal("whole memo", Clipboard.GetText());
+
+                Clipboard.SetText("other");
+                memo.Select(0, 5);
+                Ui.Answer(Ui.Cancel);
+                form.Press("btnCopyText");
+                Assert.Equal("other", Clipboard.GetText());
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void TextFilesDropInReadablyAndOtherFilesAreRefused()
+        {
+            string dir = Memo.NewFolder();
+            string bom = Path.Combine(dir, "bom.txt"), sjis = Path.Combine(dir, "sjis.txt"), plain = Path.Combine(dir, "plain.txt");
+            File.WriteAllText(bom, "いろは", new UTF8Encoding(true));
+            File.WriteAllText(sjis, "にほへ", Encoding.GetEncoding("shift_jis"));
+            File.WriteAllText(plain, "とちり", new UTF8Encoding(false));
+            Ui.Run(() =>
+            {
+                var form = Start(out var memo);
+                Assert.Equal(DragDropEffects.Copy, Memo.DropFiles(memo, bom));
+                Assert.Equal("いろは", memo.Text);
+                Memo.DropFiles(memo, sjis, plain);
+                Assert.Equal("いろは\nにほへ\nとちり", memo.Text.Replace("\r\n", "\n"));
+                Assert.Equal(DragDropEffects.None, Memo.DropFiles(memo, plain, Memo.Png(dir, "p.png", 4, Color.Red)));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void ContextMenuPasteFollowsTheClipboardAndActsOnItsBox()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(out var memo);
+                var paste = form.C<ToolStripMenuItem>("tsmiFnI");
+                Clipboard.Clear();
+                Memo.Raise(memo, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Assert.False(paste.Enabled);
+                Clipboard.SetText("x");
+                Memo.Raise(memo, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Assert.True(paste.Enabled);
+
+                var name = form.C<TextBox>("fileNameBox");
+                name.Text = "trip";
+                name.SelectAll();
+                Memo.Raise(name, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Assert.True(form.C<ToolStripMenuItem>("cutMenuItem").Enabled);
+                form.C<ToolStripMenuItem>("cutMenuItem").PerformClick();
+                Assert.Equal("", name.Text);
+                Assert.Equal("trip", Clipboard.GetText());
+                form.C<ToolStripMenuItem>("tsmiFnI").PerformClick();
+                Assert.Equal("trip", name.Text);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void EncodingRules()
+        {
+            Assert.Equal(Encoding.UTF8.CodePage, EncodingDetector.DetectBom(new byte[] { 0xEF, 0xBB, 0xBF, 0x41 }).CodePage);
+            Assert.Equal(Encoding.Unicode.CodePage, EncodingDetector.DetectBom(new byte[] { 0xFF, 0xFE, 0x41, 0 }).CodePage);
+            Assert.Equal(Encoding.BigEndianUnicode.CodePage, EncodingDetector.DetectBom(new byte[] { 0xFE, 0xFF, 0, 0x41 }).CodePage);
+            Assert.Equal(Encoding.UTF32.CodePage, EncodingDetector.DetectBom(new byte[] { 0xFF, 0xFE, 0, 0 }).CodePage);
+            Assert.Equal(12001, EncodingDetector.DetectBom(new byte[] { 0, 0, 0xFE, 0xFF }).CodePage);
+            Assert.Null(EncodingDetector.DetectBom(new byte[] { 0x41 }));
+            Assert.Equal(Encoding.UTF8.CodePage, EncodingDetector.Detect(Encoding.UTF8.GetBytes("あ")).CodePage);
+            Assert.Equal(932, EncodingDetector.Detect(Encoding.GetEncoding("shift_jis").GetBytes("あいう")).CodePage);
+        }
+    }
+}
