@@ -1302,7 +1302,7 @@ namespace WebClipMemo
             string extension;
             if (data.GetDataPresent(DataFormats.FileDrop))
             {
-                files = (string[])data.GetData(DataFormats.FileDrop);
+                files = Clipboard.GetFileDropList().Cast<string>().ToArray();
 
                 // Only the first dropped file is checked.
                 if (files.Length != 0)

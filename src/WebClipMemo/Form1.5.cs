@@ -298,7 +298,11 @@ namespace WebClipMemo
             {
                 return;
             }
-            if (Clipboard.ContainsImage())
+            if (Clipboard.ContainsFileDropList())
+            {
+                data = new DataObject(DataFormats.FileDrop, Clipboard.GetFileDropList().Cast<string>().ToArray());
+            }
+            else if (Clipboard.ContainsImage())
             {
                 // ドロップされたビットマップとして扱う
                 data = new DataObject(DataFormats.EnhancedMetafile, Clipboard.GetImage());
