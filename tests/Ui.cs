@@ -13,6 +13,7 @@ namespace WebClipMemo.Tests
     internal static class Ui
     {
         private static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
+        private static readonly System.Collections.Generic.List<System.Windows.Forms.Timer> Timers = new System.Collections.Generic.List<System.Windows.Forms.Timer>();
 
         static Ui()
         {
@@ -26,7 +27,16 @@ namespace WebClipMemo.Tests
             Exception error = null;
             using (var done = new ManualResetEventSlim())
             {
-                Queue.Add(() => { try { body(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+                Queue.Add(() =>
+                {
+                    try { body(); } catch (Exception e) { error = e; }
+                    finally
+                    {
+                        Timers.ForEach(t => t.Stop());
+                        Timers.Clear();
+                        done.Set();
+                    }
+                });
                 done.Wait();
             }
             if (error != null) throw new Exception(error.Message, error);
@@ -36,6 +46,7 @@ namespace WebClipMemo.Tests
         public static void Answer(params Action<Form>[] answers)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            Timers.Add(timer);
             var handled = Application.OpenForms.Cast<Form>().ToList();
             int next = 0;
             timer.Tick += (s, e) =>
@@ -56,6 +67,16 @@ namespace WebClipMemo.Tests
         {
             typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).SetValue(target, value);
         }
+
+        /// <summary>Answers the open-file dialog with the given file.</summary>
+        public static Action<Form> OpenFile(string path) => d =>
+        {
+            var all = new System.Collections.Generic.List<Control>();
+            void Walk(Control c) { foreach (Control x in c.Controls) { all.Add(x); Walk(x); } }
+            Walk(d);
+            all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            all.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+        };
 
         public static T Get<T>(object target, string name)
         {

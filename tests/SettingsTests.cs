@@ -1,0 +1,98 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WebClipMemo.Tests
+{
+    public class SettingsTests
+    {
+        [Fact]
+        public void OkAppliesTheChoicesAtOnceAndTheyPersist()
+        {
+            Ui.Run(() =>
+            {
+                string folder = Memo.NewFolder();
+                var form = Memo.Start(Memo.Edit("S0", "[S476]\nS477=" + folder + "\n"));
+                bool shownPng = false, shownToolbar = false;
+                Ui.Answer(d =>
+                {
+                    var settings = (Form4)d;
+                    shownPng = settings.FormatFourthRadio.Checked;
+                    shownToolbar = settings.ToolbarCheckBox.Checked;
+                    settings.FormatThirdRadio.Checked = true;
+                    settings.ToolbarCheckBox.Checked = false;
+                    settings.PicturenameCheckBox.Checked = false;
+                    settings.FontSizeUpDown.Value = 14;
+                    ((Button)settings.AcceptButton).PerformClick();
+                });
+                form.Press("btnSetting");
+                Assert.True(shownPng && shownToolbar);
+                Assert.False(form.C<ToolStrip>("ToolStrip1").Visible);
+                Assert.False(form.C<Panel>("PagePanel").Visible);
+                Assert.Equal(14f, form.C<TextBox>("TextBox1").Font.Size);
+                Assert.Equal(".jpg", form.C<Label>("HintLabel").Text);
+                Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(Memo.NewFolder(), "a.png", 8, System.Drawing.Color.Red));
+                form.C<TextBox>("fileNameBox").Text = "j";
+                Ui.Answer(Ui.Ok, Ui.Ok);
+                form.Press("btnSave");
+                Assert.Equal(new[] { "j.txt", "j_(001).jpg" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
+                form.Close();
+
+                form = Memo.Start(File.ReadAllText(Memo.Ini));
+                Assert.False(form.C<ToolStrip>("ToolStrip1").Visible);
+                Assert.Equal(14f, form.C<TextBox>("TextBox1").Font.Size);
+                bool shownJpeg = false, shownNames = true;
+                Ui.Answer(d =>
+                {
+                    shownJpeg = ((Form4)d).FormatThirdRadio.Checked;
+                    shownNames = ((Form4)d).PicturenameCheckBox.Checked;
+                    ((Form4)d).CancelButton.PerformClick();
+                });
+                form.Press("btnSetting");
+                Assert.True(shownJpeg);
+                Assert.False(shownNames);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void CancelChangesNothing()
+        {
+            Ui.Run(() =>
+            {
+                var form = Memo.Start(Memo.Edit());
+                Ui.Answer(d =>
+                {
+                    var settings = (Form4)d;
+                    settings.FormatFirstRadio.Checked = true;
+                    settings.ToolbarCheckBox.Checked = false;
+                    settings.FontSizeUpDown.Value = 20;
+                    settings.CancelButton.PerformClick();
+                });
+                form.Press("btnSetting");
+                Assert.True(form.C<ToolStrip>("ToolStrip1").Visible);
+                Assert.Equal(8f, form.C<TextBox>("TextBox1").Font.Size);
+                Assert.Equal(".png", form.C<Label>("HintLabel").Text);
+                Assert.Equal("S385", Form1.PicImageFormat);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void EachHelpWindowOpensOncePerLabel()
+        {
+            Ui.Run(() =>
+            {
+                var form = Memo.Start(Memo.Edit());
+                form.Press("lblTag1");
+                form.Press("lblTag1");
+                form.Press("lblTab");
+                Assert.Single(Application.OpenForms.OfType<Form2>());
+                Assert.Single(Application.OpenForms.OfType<Form5>());
+                Assert.True(Application.OpenForms.OfType<Form5>().First().Height <= Screen.PrimaryScreen.Bounds.Height);
+                form.Dispose();
+            });
+        }
+    }
+}
