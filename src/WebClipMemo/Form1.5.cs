@@ -91,6 +91,8 @@ namespace WebClipMemo
             InitializeComponent();
             // HandleKeyDown はフォームで受ける
             KeyPreview = true;
+            // 処理中ボタンは保存でファイルを移動する間だけ表示する
+            btnApp.Visible = false;
         }
 
         private void Form1_Load(object sender, EventArgs e)
