@@ -253,9 +253,10 @@ namespace WebClipMemo
             {
                 return;
             }
-            if (Height < MinimumFormHeight())
+            int minHeight = MinimumFormHeight();
+            if (Height < minHeight)
             {
-                Height = MinimumFormHeight();
+                Height = minHeight;
             }
             formHeight = Height;
 
@@ -332,7 +333,7 @@ namespace WebClipMemo
         // クリップボードの URL の画像をページにする
         private void DownLoadButton_Click(object sender, EventArgs e)
         {
-            if (dropDisabled || !Clipboard.ContainsText())
+            if (!Clipboard.ContainsText())
             {
                 return;
             }
@@ -456,7 +457,7 @@ namespace WebClipMemo
         // ファイルパスだけを持つページの画像を読み込む
         private void toTabNum(object sender, EventArgs e)
         {
-            if (isBusy || PageTabs.SelectedTab == null)
+            if (isBusy)
             {
                 return;
             }
