@@ -145,6 +145,23 @@ namespace WebClipMemo.Tests
         }
 
         [Fact]
+        public void PuttingAPageBackLeavesEveryMovedPageItsOwnPicture()
+        {
+            Ui.Run(() =>
+            {
+                var form = StartWithPages(out string dir, out PictureBox box);
+                Memo.DropFiles(box, Memo.Png(dir, "d.png", 40, Color.Yellow));
+                int[] pages = Sizes(form);
+                form.C<TabControl>("PageTabs").SelectedIndex = 1;
+                form.Press("pageButton");
+                form.Press("assignImageButton");
+                form.Press("confirmButton");
+                Assert.Equal(pages, Sizes(form));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void ApplyMenuNamesTheSelectedPageFromTheClipboard()
         {
             Ui.Run(() =>

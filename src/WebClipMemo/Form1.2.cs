@@ -1066,6 +1066,11 @@ namespace WebClipMemo
                         }
                         newCurrentPictureBox.Image = pict;
                     }
+                    else
+                    {
+                        // ファイルのあるページは表示する時に読み込む
+                        newCurrentPictureBox.Image = null;
+                    }
                     newCurrentPictureBox.Tag = pictPath;
 
                     // 項目名を入れる
