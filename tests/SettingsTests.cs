@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -31,6 +32,7 @@ namespace WebClipMemo.Tests
                 Assert.False(form.C<ToolStrip>("ToolStrip1").Visible);
                 Assert.False(form.C<Panel>("PagePanel").Visible);
                 Assert.Equal(14f, form.C<TextBox>("TextBox1").Font.Size);
+                using (var g = form.CreateGraphics()) g.MeasureString("memo", form.C<TextBox>("TextBox1").Font);
                 Assert.Equal(".jpg", form.C<Label>("HintLabel").Text);
                 Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(Memo.NewFolder(), "a.png", 8, System.Drawing.Color.Red));
                 form.C<TextBox>("fileNameBox").Text = "j";
@@ -54,6 +56,43 @@ namespace WebClipMemo.Tests
                 Assert.False(shownNames);
                 form.Dispose();
             });
+        }
+
+        [Fact]
+        public void EachStripIsWholeWithTheToolbarOffAtStartOrSwitchedEitherWay()
+        {
+            Ui.Run(() =>
+            {
+                var form = Memo.Start(Memo.Edit("S0", "[S479]\nS480=S482\n"));
+                AssertStrips(form, false);
+                foreach (bool toolbar in new[] { true, false })
+                {
+                    Ui.Answer(d =>
+                    {
+                        ((Form4)d).ToolbarCheckBox.Checked = toolbar;
+                        ((Button)d.AcceptButton).PerformClick();
+                    });
+                    form.Press("btnSetting");
+                    AssertStrips(form, toolbar);
+                }
+                form.Dispose();
+            });
+        }
+
+        /// <summary>The strips a click at the window's top finds, row by row: toolbar (25), command strip (41), name row.</summary>
+        private static void AssertStrips(Form1 form, bool toolbar)
+        {
+            int top = toolbar ? 25 : 0;
+            if (toolbar) Assert.Same(form.C<ToolStrip>("ToolStrip1"), At(form, new Point(10, 1)));
+            Assert.Same(form.C<ToolStrip>("ToolStrip2"), At(form, new Point(10, top + 1)));
+            Assert.Same(form.C<ToolStrip>("ToolStrip2"), At(form, new Point(10, top + 40)));
+            Assert.Equal(top + 41, form.C<Control>("ToolStrip3").Top);
+        }
+
+        private static Control At(Control parent, Point p)
+        {
+            var child = parent.GetChildAtPoint(p, GetChildAtPointSkip.Invisible);
+            return child == null ? parent : At(child, new Point(p.X - child.Left, p.Y - child.Top));
         }
 
         [Fact]

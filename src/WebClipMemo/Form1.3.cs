@@ -794,7 +794,6 @@ namespace WebClipMemo
                 // The new size is applied to the text box using its current font family.
                 Font newFont = new Font(TextBox1.Font.FontFamily, (float)textFontSize);
                 TextBox1.Font = newFont;
-                newFont.Dispose();
             }
         }
 

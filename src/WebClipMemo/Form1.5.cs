@@ -261,8 +261,11 @@ namespace WebClipMemo
             formHeight = Height;
 
             // ツールバーを隠す時はツールバーの容器ごと上にずらし、下のバーを詰める
-            // (Mono の ToolStripPanel は隠したツールバーの行を詰めない)
+            // (Mono の ToolStripPanel は隠したツールバーの行を詰めないので、コマンドバーはその行の下に置き、
+            // パネルの高さも行に合わせたままにする)
             ToolStrip1.Visible = showToolbar;
+            ToolStrip2.Top = ToolStrip1.Height;
+            ToolStripContainer1.TopToolStripPanel.AutoSize = showToolbar;
             ToolStripContainer1.Dock = DockStyle.None;
             ToolStripContainer1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             ToolStripContainer1.SetBounds(0, showToolbar ? 0 : -ToolStrip1.Height, ClientSize.Width, ToolStrip1.Height + ToolStrip2.Height);
