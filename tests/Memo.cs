@@ -65,6 +65,20 @@ namespace WebClipMemo.Tests
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { args });
         }
 
+        /// <summary>Puts text on the clipboard from another program (xclip), as a copy in another window does.</summary>
+        public static void CopyElsewhere(string text)
+        {
+            // Mono asks the owner for every format this process has put on the clipboard, and xclip answers
+            // each with its text; a format once holding a serializable object would then be deserialized.
+            // Forget that, as if the owner refused the formats it doesn't offer.
+            foreach (var name in new[] { "System.String", DataFormats.FileDrop })
+                typeof(DataFormats.Format).GetField("is_serializable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DataFormats.GetFormat(name), false);
+            var xclip = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xclip", "-selection clipboard") { UseShellExecute = false, RedirectStandardInput = true });
+            xclip.StandardInput.Write(text);
+            xclip.StandardInput.Close();
+            xclip.WaitForExit();
+        }
+
         public static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "wcm-" + Guid.NewGuid().ToString("N"));

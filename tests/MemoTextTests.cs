@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -26,7 +28,7 @@ namespace WebClipMemo.Tests
                 var form = Start(out var memo, "S0");
                 memo.Text = "xy";
                 memo.SelectionStart = 1;
-                Clipboard.SetText("a\nb");
+                Memo.CopyElsewhere("a\nb");
                 form.Press("btnPaste");
                 Assert.Equal("xa\nby", memo.Text.Replace("\r\n", "\n"));
                 form.Dispose();
@@ -151,6 +153,30 @@ namespace WebClipMemo.Tests
                 Assert.Equal("trip", Clipboard.GetText());
                 form.C<ToolStripMenuItem>("tsmiFnI").PerformClick();
                 Assert.Equal("trip", name.Text);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void RightClickOnTheMemoAndTheNameBoxesOpensTheProgramsMenu()
+        {
+            Ui.Run(() =>
+            {
+                var form = Start(out var memo, "S0");
+                string dir = Memo.NewFolder();
+                Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 4, Color.Red), Memo.Png(dir, "b.png", 4, Color.Red));
+                foreach (var box in new Control[] { memo, form.C<TextBox>("fileNameBox"), form.PageName(0), form.PageName(1) })
+                {
+                    var menu = form.C<ContextMenuStrip>("cmsSearch");
+                    // Mono's own TextBox menu (which its ContextMenu hides) would win over the program's, and wait for a click
+                    Assert.Null(typeof(Control).GetField("context_menu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    // WM_CONTEXTMENU, which Mono sends to the box on a right-click
+                    var click = Message.Create(box.Handle, 0x7B, box.Handle, (IntPtr)(-1));
+                    typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { click });
+                    Memo.Pump();
+                    Assert.True(menu.Visible);
+                    menu.Close();
+                }
                 form.Dispose();
             });
         }

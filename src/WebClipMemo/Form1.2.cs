@@ -530,6 +530,7 @@ namespace WebClipMemo
             dest.Anchor = src.Anchor;
             dest.BorderStyle = src.BorderStyle;
             dest.ContextMenuStrip = src.ContextMenuStrip;
+            dest.ContextMenu = src.ContextMenu;
             dest.Location = src.Location;
             dest.Size = src.Size;
             if (pageControlsVisible)

@@ -93,6 +93,8 @@ namespace WebClipMemo
             KeyPreview = true;
             // 処理中ボタンは保存でファイルを移動する間だけ表示する
             btnApp.Visible = false;
+            // Mono の TextBox が持つ既定の ContextMenu は ContextMenuStrip より優先されるので外す
+            TextBox1.ContextMenu = fileNameBox.ContextMenu = NoteTextBox.ContextMenu = null;
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -304,11 +306,11 @@ namespace WebClipMemo
             {
                 return;
             }
-            if (Clipboard.ContainsFileDropList())
+            if (data.GetDataPresent(DataFormats.FileDrop))
             {
                 data = new DataObject(DataFormats.FileDrop, Clipboard.GetFileDropList().Cast<string>().ToArray());
             }
-            else if (Clipboard.ContainsImage())
+            else if (data.GetDataPresent(DataFormats.Bitmap))
             {
                 // ドロップされたビットマップとして扱う
                 data = new DataObject(DataFormats.EnhancedMetafile, Clipboard.GetImage());
