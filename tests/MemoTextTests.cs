@@ -165,9 +165,9 @@ namespace WebClipMemo.Tests
                 var form = Start(out var memo, "S0");
                 string dir = Memo.NewFolder();
                 Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 4, Color.Red), Memo.Png(dir, "b.png", 4, Color.Red));
+                var menu = form.C<ContextMenuStrip>("cmsSearch");
                 foreach (var box in new Control[] { memo, form.C<TextBox>("fileNameBox"), form.PageName(0), form.PageName(1) })
                 {
-                    var menu = form.C<ContextMenuStrip>("cmsSearch");
                     // Mono's own TextBox menu (which its ContextMenu hides) would win over the program's, and wait for a click
                     Assert.Null(typeof(Control).GetField("context_menu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
                     // WM_CONTEXTMENU, which Mono sends to the box on a right-click
