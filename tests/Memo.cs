@@ -35,7 +35,8 @@ namespace WebClipMemo.Tests
         public static void Press(this Form1 form, string item)
         {
             var field = Ui.Get<object>(form, item);
-            if (field is ToolStripItem tsi) tsi.PerformClick(); else ((Button)field).PerformClick();
+            // Mono's PerformClick clicks a disabled toolbar button too; a user can't
+            if (field is ToolStripItem tsi) { if (tsi.Enabled) tsi.PerformClick(); } else ((Button)field).PerformClick();
             Pump();
         }
 

@@ -54,6 +54,34 @@ namespace WebClipMemo.Tests
         }
 
         [Fact]
+        public void ConfirmWithNothingCutInThisMemoKeepsTheText()
+        {
+            string dir = Memo.NewFolder();
+            File.WriteAllText(Path.Combine(dir, "m.txt"), "opened");
+            Ui.Run(() =>
+            {
+                var form = Start(out var memo);
+                memo.Text = "typed";
+                form.Press("confirmButton");
+                Assert.Equal("typed", memo.Text);
+                form.Press("undoButton");
+                form.Press("deleteKeyButton");
+                form.Press("confirmButton");
+                Assert.Equal("typed", memo.Text);
+
+                // a cut in the memo before, then another memo opened
+                form.Press("cutButton");
+                memo.Select(0, 2);
+                form.Press("clearSelectionButton");
+                Ui.Answer(Ui.Ok, Ui.OpenFile(Path.Combine(dir, "m.txt")));
+                form.Press("btnOpen");
+                Assert.Equal("opened", memo.Text);
+                Assert.False(form.C<ToolStripButton>("confirmButton").Enabled);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void DeleteRunShowsItsPreviewAndConfirmRestoresIt()
         {
             Ui.Run(() =>

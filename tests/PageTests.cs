@@ -70,27 +70,33 @@ namespace WebClipMemo.Tests
             });
         }
 
-        [Fact]
-        public void AnImageUrlDroppedOrOnTheClipboardIsDownloadedAsAPage()
+        /// <summary>Serves a 16-pixel PNG on this machine for the given number of requests; the action returned ends it.</summary>
+        private static Action Serve(int requests, out string url)
         {
-            string dir = Memo.NewFolder();
-            byte[] png = File.ReadAllBytes(Memo.Png(dir, "s.png", 16, Color.Red));
+            byte[] png = File.ReadAllBytes(Memo.Png(Memo.NewFolder(), "s.png", 16, Color.Red));
             int port = 18000 + new Random().Next(2000);
             var server = new HttpListener();
             server.Prefixes.Add("http://127.0.0.1:" + port + "/");
             server.Start();
             var serving = new Thread(() =>
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < requests; i++)
                 {
                     var context = server.GetContext();
                     context.Response.ContentType = "image/png";
                     context.Response.OutputStream.Write(png, 0, png.Length);
                     context.Response.Close();
                 }
-            });
+            }) { IsBackground = true };
             serving.Start();
-            string url = "http://127.0.0.1:" + port + "/s.png";
+            url = "http://127.0.0.1:" + port + "/s.png";
+            return () => { serving.Join(5000); server.Stop(); };
+        }
+
+        [Fact]
+        public void AnImageUrlDroppedOrOnTheClipboardIsDownloadedAsAPage()
+        {
+            var served = Serve(2, out string url);
             Ui.Run(() =>
             {
                 var form = Memo.Start(Memo.Edit());
@@ -100,8 +106,7 @@ namespace WebClipMemo.Tests
                 Assert.Equal(new[] { 16, 16 }, Sizes(form));
                 form.Dispose();
             });
-            serving.Join(5000);
-            server.Stop();
+            served();
         }
 
         [Fact]
@@ -162,6 +167,27 @@ namespace WebClipMemo.Tests
         }
 
         [Fact]
+        public void OpeningAMemoLeavesNoPageRemovedFromTheLastOneToPutBack()
+        {
+            Ui.Run(() =>
+            {
+                var form = StartWithPages(out string dir, out _);
+                form.C<TabControl>("PageTabs").SelectedIndex = 1;
+                form.Press("pageButton");
+                // the click on the open button takes the focus from the page's button, as under Xvfb
+                form.C<ToolStrip>("ToolStrip2").Focus();
+                File.WriteAllText(Path.Combine(dir, "m.txt"), "memo");
+                Memo.Png(dir, "m_(001).png", 10, Color.Red);
+                Ui.Answer(Ui.Ok, Ui.OpenFile(Path.Combine(dir, "m.txt")));
+                form.Press("btnOpen");
+                form.Press("assignImageButton");
+                form.Press("confirmButton");
+                Assert.Equal(1, form.C<TabControl>("PageTabs").TabCount);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void ApplyMenuNamesTheSelectedPageFromTheClipboard()
         {
             Ui.Run(() =>
@@ -194,6 +220,107 @@ namespace WebClipMemo.Tests
                 Assert.True((bool)Ui.Call(form, "ConfirmAction", Enum.ToObject(typeof(Form1).GetNestedType("ConfirmKind", System.Reflection.BindingFlags.NonPublic), 0)));
                 Assert.Equal(2, tabs.SelectedIndex);
                 Assert.Equal(new[] { 20, 30, 10 }, Sizes(form));
+                form.Dispose();
+            });
+        }
+
+        /// <summary>A memo m of three pages, (002) a file that is no image, opened by the open button; page 0 is selected.</summary>
+        private static Form1 OpenMemoWithABadPage(out string dir)
+        {
+            dir = Memo.NewFolder();
+            File.WriteAllText(Path.Combine(dir, "m.txt"), "memo");
+            Memo.Png(dir, "m_(001).png", 10, Color.Red);
+            File.WriteAllText(Path.Combine(dir, "m_(002).png"), "no image");
+            Memo.Png(dir, "m_(003).png", 30, Color.Blue);
+            var form = Memo.Start(Memo.Edit());
+            Ui.Answer(Ui.OpenFile(Path.Combine(dir, "m.txt")));
+            form.Press("btnOpen");
+            return form;
+        }
+
+        [Fact]
+        public void CancellingTheQuestionBeforeAnAddedPageChangesNothing()
+        {
+            var served = Serve(1, out string url);
+            Ui.Run(() =>
+            {
+                var form = OpenMemoWithABadPage(out string dir);
+                var box = form.C<PictureBox>("ImageBox");
+                var image = new DataObject(DataFormats.EnhancedMetafile, new Bitmap(8, 8));
+                image.SetData(DataFormats.Bitmap, image.GetData(DataFormats.EnhancedMetafile));
+                Ui.Answer(Ui.Cancel);
+                Memo.Drop(box, image);
+                Ui.Answer(Ui.Cancel);
+                Memo.Drop(box, new DataObject(DataFormats.Text, url));
+                Assert.Equal(3, form.C<TabControl>("PageTabs").TabCount);
+                // a page with a file still loads it when selected, and the next page takes the next number
+                Assert.Equal(30, form.PagePicture(2).Image?.Width);
+                form.C<TabControl>("PageTabs").SelectedIndex = 0;
+                Ui.Answer(Ui.Ok);
+                Memo.Drop(box, image);
+                Assert.Equal("(004)", form.PageName(0).Text);
+                form.Dispose();
+            });
+            served();
+        }
+
+        [Fact]
+        public void AfterTheQuestionAPageWhoseFileIsNoImageStillLetsTheDropIn()
+        {
+            Ui.Run(() =>
+            {
+                var form = OpenMemoWithABadPage(out string dir);
+                form.C<TabControl>("PageTabs").SelectedIndex = 1;
+                Ui.Answer(Ui.Ok);
+                Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "d.png", 40, Color.Yellow));
+                Assert.Equal(4, form.C<TabControl>("PageTabs").TabCount);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void RemovingAPageBeforeOneWhoseFileIsNoImageLeavesTheOthersLoading()
+        {
+            Ui.Run(() =>
+            {
+                string dir = Memo.NewFolder();
+                File.WriteAllText(Path.Combine(dir, "b.png"), "no image");
+                var form = Memo.Start(Memo.Edit());
+                Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 10, Color.Red), Path.Combine(dir, "b.png"), Memo.Png(dir, "c.png", 30, Color.Blue), Memo.Png(dir, "d.png", 40, Color.Green));
+                form.C<TabControl>("PageTabs").SelectedIndex = 1;
+                form.Press("pageButton");
+                Assert.Equal(new[] { 40, 0, 30 }, Sizes(form));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void RemovingTheOnlyPageWhenItsFileIsNoImageLeavesLaterPagesLoading()
+        {
+            Ui.Run(() =>
+            {
+                string dir = Memo.NewFolder();
+                File.WriteAllText(Path.Combine(dir, "b.png"), "no image");
+                var form = Memo.Start(Memo.Edit());
+                var box = form.C<PictureBox>("ImageBox");
+                Memo.DropFiles(box, Path.Combine(dir, "b.png"));
+                form.Press("pageButton");
+                Memo.DropFiles(box, Memo.Png(dir, "a.png", 10, Color.Red), Memo.Png(dir, "c.png", 30, Color.Blue));
+                Assert.Equal(new[] { 30, 0, 10 }, Sizes(form));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void FilesFromTheAppDataFolderDroppedOnAPageWithAFileKeepTheirOwnPictures()
+        {
+            string data = Memo.NewFolder();
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            Ui.Run(() =>
+            {
+                var form = StartWithPages(out _, out PictureBox box);
+                Memo.DropFiles(box, Memo.Png(data, "p.png", 20, Color.Green), Memo.Png(data, "q.png", 40, Color.Yellow));
+                Assert.Equal(new[] { 40, 10, 20, 30, 20 }, Sizes(form));
                 form.Dispose();
             });
         }

@@ -419,6 +419,8 @@ namespace WebClipMemo
                 }
 
                 ImageBox.Image = new Bitmap(LoadedBitmap);
+                ImageBox.Tag = StringTable.GetString0();
+                LoadedBitmap.Dispose();
                 ImageBox.Refresh();
 
                 // The caption is set after the image so page 0's caption and picture describe the
@@ -1097,6 +1099,11 @@ namespace WebClipMemo
                 }
                 catch (Exception)
                 {
+                    // 読めないファイルのページもファイルパスと項目名で戻す
+                    newCurrentPictureBox.Image = null;
+                    newCurrentPictureBox.Tag = picturePath;
+                    currCurrentPictLabel.Text = picNumberLabelText;
+                    currCurrentPictTextbox.Text = picTextBoxText;
                     return;
                 }
                 finally

@@ -202,9 +202,9 @@ namespace WebClipMemo
                     entryCount = tempFiles.Count();
                     for (int j = 0; j < entryCount; j++)
                     {
-                        // Removing the prefix text from the full path gives the final image name
-                        // next to the memo.
-                        string newPath = tempFiles[j].Replace(StringTable.GetString70(), StringTable.GetString0());
+                        // Removing the prefix text from the start of the file name gives the final
+                        // image name next to the memo.
+                        string newPath = folder + StringTable.GetString60() + Path.GetFileName(tempFiles[j]).Substring(StringTable.GetString70().Length);
                         File.Move(tempFiles[j], newPath);
                     }
                 }
@@ -328,19 +328,19 @@ namespace WebClipMemo
         private bool SaveBitmapFile(string sourcePath, string destPath, System.Drawing.Imaging.ImageFormat format, int index)
         {
             //実際にファイルに出力----①
-            using (Bitmap bitmap1 = new Bitmap(sourcePath))
+            try
             {
-                try
+                using (Bitmap bitmap1 = new Bitmap(sourcePath))
                 {
                     bitmap1.Save(destPath, format);
                     return true;
                 }
-                catch (Exception ex)
-                {
-                    string message = (index + 1).ToString() + StringTable.GetString78() + Environment.NewLine + StringTable.GetString69() + ex.Message;
-                    MessageBox.Show(message, StringTable.GetString49(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return false;
-                }
+            }
+            catch (Exception ex)
+            {
+                string message = (index + 1).ToString() + StringTable.GetString78() + Environment.NewLine + StringTable.GetString69() + ex.Message;
+                MessageBox.Show(message, StringTable.GetString49(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 
@@ -600,7 +600,7 @@ namespace WebClipMemo
             settings.FontSizeUpDown.Value = textFontSize;
 
             settings.ShowDialog(this);
-            settings.Close();
+            settings.Dispose();
 
             // The tab extension labels are refreshed only when the effective format changed, which
             // is the current format if set, or else the default.
@@ -1046,9 +1046,11 @@ namespace WebClipMemo
                 insertIndex = 0;
                 insertCount = 0;
                 dragImage = null;
+                dragPath = StringTable.GetString0();
                 dragPageName = StringTable.GetString0();
                 deleteKeyButton.Text = StringTable.GetString0();
                 deleteKeyButton.BackColor = Color.Transparent;
+                deleteKeyButton.Enabled = false;
                 assignImageButton.BackgroundImage = previewImageBox.Image;
                 pendingDeletion = StringTable.GetString0();
                 tsmiFnI.Enabled = false;

@@ -112,6 +112,8 @@ namespace WebClipMemo
             SplitContainer1.Panel2MinSize = pageControlsVisible ? Panel2MinSizeL : Panel2MinSizeS;
             PagePanel.Visible = pageControlsVisible;
             ShowVersion();
+            // 戻す文字もページもまだない
+            deleteKeyButton.Enabled = assignImageButton.Enabled = confirmButton.Enabled = false;
 
             // 編集モードで起動しない時は解説モード
             SetExplanationMode(!startEdit);

@@ -157,8 +157,10 @@ namespace WebClipMemo
 			//タブが1個しかない場合
 			if (PageTabs.TabPages.Count == 1) {
 				t = 1;
-				if (ImageBox.Image == null)
+				if (ImageBox.Image == null) {
+					isBusy = false;
 					return; //何もしない
+				}
 
 				//Undo用に情報をバックアップ
 				if (ImageBox.Tag == StringTable.GetString0()) {
@@ -322,21 +324,21 @@ namespace WebClipMemo
 					try {
 						f = new FileStream(npb.Tag.ToString(), FileMode.Open, FileAccess.Read);
 						LoadedBitmap = (Bitmap)Image.FromStream(f);
+
+						if (LoadedBitmap.Width > ImageBox.Width | LoadedBitmap.Height > ImageBox.Height) {
+							npb.SizeMode = PictureBoxSizeMode.Zoom;
+						} else {
+							npb.SizeMode = PictureBoxSizeMode.CenterImage;
+						}
+						npb.Image = LoadedBitmap;
+						npb.Refresh();
 					} catch (Exception) {
-						return;
+						//読めない画像ファイルのページは画像なしで表示する
 					} finally {
 						if (f != null) {
 							f.Close();
 						}
 					}
-
-					if (LoadedBitmap.Width > ImageBox.Width | LoadedBitmap.Height > ImageBox.Height) {
-						npb.SizeMode = PictureBoxSizeMode.Zoom;
-					} else {
-						npb.SizeMode = PictureBoxSizeMode.CenterImage;
-					}
-					npb.Image = LoadedBitmap;
-					npb.Refresh();
 				}
 			}
 
@@ -639,7 +641,7 @@ namespace WebClipMemo
 					TextBox1.SelectionStart = l;
 				} else {
 					//一番最後の改行コード(CR+LF)を取る
-					if (i == sln - 2 | i == sln - 1) {
+					if (i == sln - 2 | i == sln - 1 | i == sln) {
 						if (s.EndsWith(StringTable.GetString32())) {
 							s = s.Remove(sln - 2);
 							sln = s.Length;
@@ -742,6 +744,8 @@ namespace WebClipMemo
 				fn = (Image)s.Data.GetData(DataFormats.Bitmap);
 
 				if (fn != null) {
+					if (!ConfirmAction(ConfirmKind.Compact)) //最初のページか最後のページで実行し、他のタブで実行するとページの移動が起こる
+						return;
 					isBusy = true;
 					TabSequence += 1;
 					string fn2 = TabSequence.ToString(StringTable.GetString19());
@@ -754,8 +758,6 @@ namespace WebClipMemo
 						p = PageTabs.TabPages.Count + 1;
 					}
 
-					if (!ConfirmAction(ConfirmKind.Compact)) //最初のページか最後のページで実行し、他のタブで実行するとページの移動が起こる
-						return;
 					InsertPage(0, p, fn2, fn2, fn, StringTable.GetString0());
 					isBusy = false;
 				}
@@ -765,6 +767,8 @@ namespace WebClipMemo
 				if (u != StringTable.GetString0()) {
 					Image pn = DownloadImage(u);
 					if (pn != null) {
+						if (!ConfirmAction(ConfirmKind.Compact)) //最初のページか最後のページで実行し、他のタブで実行するとページの移動が起こる
+							return;
 						isBusy = true;
 						TabSequence += 1;
 						string pn2 = TabSequence.ToString(StringTable.GetString19());
@@ -775,8 +779,6 @@ namespace WebClipMemo
 							q = PageTabs.TabPages.Count + 1;
 						}
 
-						if (!ConfirmAction(ConfirmKind.Compact)) //最初のページか最後のページで実行し、他のタブで実行するとページの移動が起こる
-							return;
 						InsertPage(0, q, pn2, pn2, pn, StringTable.GetString0());
 						isBusy = false;
 					}
@@ -947,21 +949,21 @@ namespace WebClipMemo
 					string ntag = npb.Tag.ToString();
 					f_ = new FileStream(ntag, FileMode.Open, FileAccess.Read);
 					LoadedBitmap = (Bitmap)Image.FromStream(f_);
+
+					if (LoadedBitmap.Width > ImageBox.Width | LoadedBitmap.Height > ImageBox.Height) {
+						npb.SizeMode = PictureBoxSizeMode.Zoom;
+					} else {
+						npb.SizeMode = PictureBoxSizeMode.CenterImage;
+					}
+					npb.Image = LoadedBitmap;
+					npb.Refresh();
 				} catch (Exception) {
-					return false;
+					//読めない画像ファイルのページは画像なしで表示する
 				} finally {
 					if (f_ != null) {
 						f_.Close();
 					}
 				}
-
-				if (LoadedBitmap.Width > ImageBox.Width | LoadedBitmap.Height > ImageBox.Height) {
-					npb.SizeMode = PictureBoxSizeMode.Zoom;
-				} else {
-					npb.SizeMode = PictureBoxSizeMode.CenterImage;
-				}
-				npb.Image = LoadedBitmap;
-				npb.Refresh();
 			}
 
 			// After one confirmed rearrangement, later calls return true without asking again.
