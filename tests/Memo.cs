@@ -78,6 +78,22 @@ namespace WebClipMemo.Tests
             xclip.StandardInput.Write(text);
             xclip.StandardInput.Close();
             xclip.WaitForExit();
+            // xclip's child takes the clipboard after the parent exits: wait until it holds the text,
+            // answering the X server meanwhile while this process still holds it
+            for (int i = 0; i < 100; i++)
+            {
+                var read = System.Threading.Tasks.Task.Run(() => Run("xclip", "-o -selection clipboard"));
+                while (!read.Wait(10)) Application.DoEvents();
+                if (read.Result == text) break;
+            }
+        }
+
+        private static string Run(string program, string arguments)
+        {
+            var run = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = run.StandardOutput.ReadToEnd();
+            run.WaitForExit();
+            return output;
         }
 
         public static string NewFolder()
