@@ -115,6 +115,14 @@ namespace WebClipMemo.Tests
             return path;
         }
 
+        /// <summary>A file with an image's name that holds no image.</summary>
+        public static string NoImage(string dir, string name)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, "no image");
+            return path;
+        }
+
         /// <summary>The page name box, title and picture of page i.</summary>
         public static TextBox PageName(this Form1 form, int i) => (TextBox)Page(form, i, "S27");
         public static PictureBox PagePicture(this Form1 form, int i) => (PictureBox)Page(form, i, "S15");

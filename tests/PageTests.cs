@@ -230,7 +230,7 @@ namespace WebClipMemo.Tests
             dir = Memo.NewFolder();
             File.WriteAllText(Path.Combine(dir, "m.txt"), "memo");
             Memo.Png(dir, "m_(001).png", 10, Color.Red);
-            File.WriteAllText(Path.Combine(dir, "m_(002).png"), "no image");
+            Memo.NoImage(dir, "m_(002).png");
             Memo.Png(dir, "m_(003).png", 30, Color.Blue);
             var form = Memo.Start(Memo.Edit());
             Ui.Answer(Ui.OpenFile(Path.Combine(dir, "m.txt")));
@@ -284,9 +284,8 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 string dir = Memo.NewFolder();
-                File.WriteAllText(Path.Combine(dir, "b.png"), "no image");
                 var form = Memo.Start(Memo.Edit());
-                Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 10, Color.Red), Path.Combine(dir, "b.png"), Memo.Png(dir, "c.png", 30, Color.Blue), Memo.Png(dir, "d.png", 40, Color.Green));
+                Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 10, Color.Red), Memo.NoImage(dir, "b.png"), Memo.Png(dir, "c.png", 30, Color.Blue), Memo.Png(dir, "d.png", 40, Color.Green));
                 form.C<TabControl>("PageTabs").SelectedIndex = 1;
                 form.Press("pageButton");
                 Assert.Equal(new[] { 40, 0, 30 }, Sizes(form));
@@ -300,10 +299,9 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 string dir = Memo.NewFolder();
-                File.WriteAllText(Path.Combine(dir, "b.png"), "no image");
                 var form = Memo.Start(Memo.Edit());
                 var box = form.C<PictureBox>("ImageBox");
-                Memo.DropFiles(box, Path.Combine(dir, "b.png"));
+                Memo.DropFiles(box, Memo.NoImage(dir, "b.png"));
                 form.Press("pageButton");
                 Memo.DropFiles(box, Memo.Png(dir, "a.png", 10, Color.Red), Memo.Png(dir, "c.png", 30, Color.Blue));
                 Assert.Equal(new[] { 30, 0, 10 }, Sizes(form));
