@@ -125,13 +125,13 @@ namespace WebClipMemo
 
                 if (replacing == true)
                 {
-                    NativeRecord operation = new NativeRecord();
-                    operation.Style = 3;
-                    operation.Id = 0x50;
+                    SHFILEOPSTRUCT operation = new SHFILEOPSTRUCT();
+                    operation.wFunc = 3;
+                    operation.fFlags = 0x50;
                     // The path list given to SHFileOperation must end in two null characters;
                     // without them the shell reads past the path.
                     deletePath = memoPath + '\0' + '\0';
-                    operation.Title = deletePath + StringTable.GetString64();
+                    operation.pFrom = deletePath + StringTable.GetString64();
                     SHFileOperation(ref operation);
                     // The count goes up for every shell call made, whatever that call returns.
                     recycledCount += 1;
@@ -179,13 +179,13 @@ namespace WebClipMemo
                     btnApp.Visible = true;
                     btnApp.Enabled = true;
 
-                    NativeRecord deleteOperation = new NativeRecord();
-                    deleteOperation.Style = 3;
-                    deleteOperation.Id = 0x50;
+                    SHFILEOPSTRUCT deleteOperation = new SHFILEOPSTRUCT();
+                    deleteOperation.wFunc = 3;
+                    deleteOperation.fFlags = 0x50;
                     for (int i = 0; i < entryCount; i++)
                     {
                         deletePath = oldFiles[i] + '\0' + '\0';
-                        deleteOperation.Title = deletePath + StringTable.GetString64();
+                        deleteOperation.pFrom = deletePath + StringTable.GetString64();
                         SHFileOperation(ref deleteOperation);
                         recycledCount += 1;
                     }

@@ -11,19 +11,19 @@ namespace WebClipMemo
         /// removing fields shifts every later offset.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Auto)]
-        public struct NativeRecord
+        public struct SHFILEOPSTRUCT
         {
-            public IntPtr WindowHandle;
-            [MarshalAs(UnmanagedType.U4)] public int Style;
-            public string Title;
-            public string ClassName;
-            public short Id;
+            public IntPtr hwnd;
+            [MarshalAs(UnmanagedType.U4)] public int wFunc;
+            public string pFrom;
+            public string pTo;
+            public short fFlags;
             /// <summary>
             /// Bool marshals as a 4-byte Win32 BOOL, not one byte.
             /// </summary>
-            [MarshalAs(UnmanagedType.Bool)] public bool Visible;
-            public IntPtr ExtraData;
-            public string Path;
+            [MarshalAs(UnmanagedType.Bool)] public bool fAnyOperationsAborted;
+            public IntPtr hNameMappings;
+            public string lpszProgressTitle;
         }
 
         /// <summary>

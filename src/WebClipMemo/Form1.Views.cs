@@ -84,7 +84,7 @@ namespace WebClipMemo
         public static string StartViewer { get { return viewerMode; } set { viewerMode = value; } }
 
         [DllImport("shell32.dll", CharSet = CharSet.Auto)]
-        private static extern int SHFileOperation(ref NativeRecord lpFileOp);
+        private static extern int SHFileOperation(ref SHFILEOPSTRUCT lpFileOp);
 
         public Form1()
         {
