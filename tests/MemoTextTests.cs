@@ -163,7 +163,7 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = Start(out var memo);
-                var paste = form.C<ToolStripMenuItem>("tsmiFnI");
+                var paste = form.C<ToolStripMenuItem>("pasteTextMenuItem");
                 Clipboard.Clear();
                 Memo.Raise(memo, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                 Assert.False(paste.Enabled);
@@ -179,7 +179,7 @@ namespace WebClipMemo.Tests
                 form.C<ToolStripMenuItem>("cutMenuItem").PerformClick();
                 Assert.Equal("", name.Text);
                 Assert.Equal("trip", Clipboard.GetText());
-                form.C<ToolStripMenuItem>("tsmiFnI").PerformClick();
+                form.C<ToolStripMenuItem>("pasteTextMenuItem").PerformClick();
                 Assert.Equal("trip", name.Text);
                 form.Dispose();
             });
@@ -193,7 +193,7 @@ namespace WebClipMemo.Tests
                 var form = Start(out var memo, "S0");
                 string dir = Memo.NewFolder();
                 Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 4, Color.Red), Memo.Png(dir, "b.png", 4, Color.Red));
-                var menu = form.C<ContextMenuStrip>("cmsSearch");
+                var menu = form.C<ContextMenuStrip>("cmsText");
                 foreach (var box in new Control[] { memo, form.C<TextBox>("fileNameBox"), form.PageName(0), form.PageName(1) })
                 {
                     // Mono's own TextBox menu (which its ContextMenu hides) would win over the program's, and wait for a click

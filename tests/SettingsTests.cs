@@ -86,7 +86,7 @@ namespace WebClipMemo.Tests
             if (toolbar) Assert.Same(form.C<ToolStrip>("ToolStrip1"), At(form, new Point(10, 1)));
             Assert.Same(form.C<ToolStrip>("ToolStrip2"), At(form, new Point(10, top + 1)));
             Assert.Same(form.C<ToolStrip>("ToolStrip2"), At(form, new Point(10, top + 40)));
-            Assert.Equal(top + 41, form.C<Control>("ToolStrip3").Top);
+            Assert.Equal(top + 41, form.C<Control>("fileNamePanel").Top);
         }
 
         private static Control At(Control parent, Point p)

@@ -20,7 +20,7 @@ namespace WebClipMemo.Tests
                 Assert.False(form.C<ToolStrip>("ToolStrip1").Visible);
                 var commands = form.C<ToolStrip>("ToolStrip2");
                 Assert.Equal(0, form.PointToClient(commands.PointToScreen(Point.Empty)).Y);
-                Assert.Equal(commands.Height, form.C<Panel>("ToolStrip3").Top);
+                Assert.Equal(commands.Height, form.C<Panel>("fileNamePanel").Top);
                 // No StartEdit key: explanation mode, the memo read-only and closed to drops.
                 Assert.True(form.C<TextBox>("TextBox1").ReadOnly);
                 Assert.False(form.C<TextBox>("TextBox1").AllowDrop);

@@ -47,17 +47,17 @@ namespace WebClipMemo
             this.assignImageButton      = new System.Windows.Forms.ToolStripButton();
             this.ToolStripSeparator5    = new System.Windows.Forms.ToolStripSeparator();
             this.btnSave                = new System.Windows.Forms.ToolStripButton();
-            this.btnApp                 = new System.Windows.Forms.ToolStripButton();
+            this.busyButton             = new System.Windows.Forms.ToolStripButton();
             this.btnSetting             = new System.Windows.Forms.ToolStripButton();
 
-            this.ToolStrip3             = new System.Windows.Forms.Panel();
-            this.lblSearch              = new System.Windows.Forms.Label();
+            this.fileNamePanel          = new System.Windows.Forms.Panel();
+            this.lblMemoExtension       = new System.Windows.Forms.Label();
             this.fileNameBox            = new System.Windows.Forms.TextBox();
-            this.cmsSearch              = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.cmsText                = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.cutMenuItem            = new System.Windows.Forms.ToolStripMenuItem();
             this.copyMenuItem           = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmiFnI                = new System.Windows.Forms.ToolStripMenuItem();
-            this.btnWH                  = new System.Windows.Forms.Button();
+            this.pasteTextMenuItem      = new System.Windows.Forms.ToolStripMenuItem();
+            this.checkNameButton        = new System.Windows.Forms.Button();
 
             this.openFileDialog                = new System.Windows.Forms.OpenFileDialog();
 
@@ -85,8 +85,8 @@ namespace WebClipMemo
             this.ToolStripContainer1.SuspendLayout();
             this.ToolStrip1.SuspendLayout();
             this.ToolStrip2.SuspendLayout();
-            this.ToolStrip3.SuspendLayout();
-            this.cmsSearch.SuspendLayout();
+            this.fileNamePanel.SuspendLayout();
+            this.cmsText.SuspendLayout();
             this.cmsPic.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.SplitContainer1)).BeginInit();
             this.SplitContainer1.Panel1.SuspendLayout();
@@ -199,7 +199,7 @@ namespace WebClipMemo
                 this.ToolStripSeparator5,
 
                 this.btnSave,
-                this.btnApp,
+                this.busyButton,
                 this.btnSetting});
             this.ToolStrip2.Location = new System.Drawing.Point(0, 25);
             this.ToolStrip2.Name = StringTable.GetString150();
@@ -415,15 +415,15 @@ namespace WebClipMemo
             this.btnSave.ToolTipText = StringTable.GetString215();
             this.btnSave.Click += new System.EventHandler(this.SaveFile);
 
-            // btnApp
-            this.btnApp.BackColor = System.Drawing.Color.Transparent;
-            this.btnApp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnApp.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString216())));
-            this.btnApp.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnApp.Name = StringTable.GetString217();
-            this.btnApp.Size = new System.Drawing.Size(24, 24);
-            this.btnApp.Text = StringTable.GetString217();
-            this.btnApp.ToolTipText = StringTable.GetString218();
+            // busyButton
+            this.busyButton.BackColor = System.Drawing.Color.Transparent;
+            this.busyButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.busyButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString216())));
+            this.busyButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.busyButton.Name = StringTable.GetString217();
+            this.busyButton.Size = new System.Drawing.Size(24, 24);
+            this.busyButton.Text = StringTable.GetString217();
+            this.busyButton.ToolTipText = StringTable.GetString218();
 
             // btnSetting
             this.btnSetting.BackColor = System.Drawing.Color.Transparent;
@@ -436,78 +436,78 @@ namespace WebClipMemo
             this.btnSetting.ToolTipText = StringTable.GetString221();
             this.btnSetting.Click += new System.EventHandler(this.OpenSettings);
 
-            // ToolStrip3
-            this.ToolStrip3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.ToolStrip3.Controls.Add(this.lblSearch);
-            this.ToolStrip3.Controls.Add(this.fileNameBox);
-            this.ToolStrip3.Controls.Add(this.btnWH);
-            this.ToolStrip3.Location = new System.Drawing.Point(0, 66);
-            this.ToolStrip3.Name = StringTable.GetString222();
-            this.ToolStrip3.Size = new System.Drawing.Size(447, 28);
-            this.ToolStrip3.TabIndex = 1;
-            this.ToolStrip3.Tag = StringTable.GetString223();
+            // fileNamePanel
+            this.fileNamePanel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.fileNamePanel.Controls.Add(this.lblMemoExtension);
+            this.fileNamePanel.Controls.Add(this.fileNameBox);
+            this.fileNamePanel.Controls.Add(this.checkNameButton);
+            this.fileNamePanel.Location = new System.Drawing.Point(0, 66);
+            this.fileNamePanel.Name = StringTable.GetString222();
+            this.fileNamePanel.Size = new System.Drawing.Size(447, 28);
+            this.fileNamePanel.TabIndex = 1;
+            this.fileNamePanel.Tag = StringTable.GetString223();
 
-            // lblSearch
-            this.lblSearch.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.lblSearch.Location = new System.Drawing.Point(414, 3);
-            this.lblSearch.Name = StringTable.GetString224();
-            this.lblSearch.Size = new System.Drawing.Size(33, 22);
-            this.lblSearch.TabIndex = 2;
-            this.lblSearch.Tag = StringTable.GetString225();
-            this.lblSearch.Text = StringTable.GetString35();
+            // lblMemoExtension
+            this.lblMemoExtension.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblMemoExtension.Location = new System.Drawing.Point(414, 3);
+            this.lblMemoExtension.Name = StringTable.GetString224();
+            this.lblMemoExtension.Size = new System.Drawing.Size(33, 22);
+            this.lblMemoExtension.TabIndex = 2;
+            this.lblMemoExtension.Tag = StringTable.GetString225();
+            this.lblMemoExtension.Text = StringTable.GetString35();
 
             // fileNameBox
             this.fileNameBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.fileNameBox.BackColor = System.Drawing.Color.White;
             this.fileNameBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.fileNameBox.ContextMenuStrip = this.cmsSearch;
+            this.fileNameBox.ContextMenuStrip = this.cmsText;
             this.fileNameBox.Location = new System.Drawing.Point(60, 3);
             this.fileNameBox.Name = StringTable.GetString126();
             this.fileNameBox.Size = new System.Drawing.Size(348, 22);
             this.fileNameBox.TabIndex = 1;
-            this.fileNameBox.MouseHover += new System.EventHandler(this.spType);
-            this.fileNameBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.txtSearch_MouseUp);
+            this.fileNameBox.MouseHover += new System.EventHandler(this.fileNameBox_MouseHover);
+            this.fileNameBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.fileNameBox_MouseUp);
 
-            // cmsSearch
-            this.cmsSearch.ImageScalingSize = new System.Drawing.Size(20, 20);
-            this.cmsSearch.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            // cmsText
+            this.cmsText.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.cmsText.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.cutMenuItem,
                 this.copyMenuItem,
-                this.tsmiFnI});
-            this.cmsSearch.Name = StringTable.GetString226();
-            this.cmsSearch.Size = new System.Drawing.Size(135, 82);
+                this.pasteTextMenuItem});
+            this.cmsText.Name = StringTable.GetString226();
+            this.cmsText.Size = new System.Drawing.Size(135, 82);
             // cutMenuItem
             this.cutMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString227())));
             this.cutMenuItem.Name = StringTable.GetString228();
             this.cutMenuItem.Size = new System.Drawing.Size(134, 26);
             this.cutMenuItem.Text = StringTable.GetString200();
-            this.cutMenuItem.Click += new System.EventHandler(this.FnW);
+            this.cutMenuItem.Click += new System.EventHandler(this.CutMenuItem_Click);
             // copyMenuItem
             this.copyMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString229())));
             this.copyMenuItem.Name = StringTable.GetString230();
             this.copyMenuItem.Size = new System.Drawing.Size(134, 26);
             this.copyMenuItem.Text = StringTable.GetString231();
-            this.copyMenuItem.Click += new System.EventHandler(this.FnWI);
-            // tsmiFnI
-            this.tsmiFnI.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString232())));
-            this.tsmiFnI.Name = StringTable.GetString233();
-            this.tsmiFnI.Size = new System.Drawing.Size(134, 26);
-            this.tsmiFnI.Text = StringTable.GetString234();
-            this.tsmiFnI.Click += new System.EventHandler(this.FnI);
+            this.copyMenuItem.Click += new System.EventHandler(this.CopyMenuItem_Click);
+            // pasteTextMenuItem
+            this.pasteTextMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString232())));
+            this.pasteTextMenuItem.Name = StringTable.GetString233();
+            this.pasteTextMenuItem.Size = new System.Drawing.Size(134, 26);
+            this.pasteTextMenuItem.Text = StringTable.GetString234();
+            this.pasteTextMenuItem.Click += new System.EventHandler(this.PasteTextMenuItem_Click);
 
-            // btnWH
-            this.btnWH.Font = new System.Drawing.Font(StringTable.GetString137(), 6F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
-            this.btnWH.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString235())));
-            this.btnWH.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.btnWH.Location = new System.Drawing.Point(0, 0);
-            this.btnWH.Name = StringTable.GetString236();
-            this.btnWH.Size = new System.Drawing.Size(58, 28);
-            this.btnWH.TabIndex = 0;
-            this.btnWH.Tag = StringTable.GetString237();
-            this.btnWH.TextAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.ToolTip1.SetToolTip(this.btnWH, StringTable.GetString238());
-            this.btnWH.UseVisualStyleBackColor = true;
-            this.btnWH.Click += new System.EventHandler(this.ValidateFileName);
+            // checkNameButton
+            this.checkNameButton.Font = new System.Drawing.Font(StringTable.GetString137(), 6F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.checkNameButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString235())));
+            this.checkNameButton.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
+            this.checkNameButton.Location = new System.Drawing.Point(0, 0);
+            this.checkNameButton.Name = StringTable.GetString236();
+            this.checkNameButton.Size = new System.Drawing.Size(58, 28);
+            this.checkNameButton.TabIndex = 0;
+            this.checkNameButton.Tag = StringTable.GetString237();
+            this.checkNameButton.TextAlign = System.Drawing.ContentAlignment.TopLeft;
+            this.ToolTip1.SetToolTip(this.checkNameButton, StringTable.GetString238());
+            this.checkNameButton.UseVisualStyleBackColor = true;
+            this.checkNameButton.Click += new System.EventHandler(this.ValidateFileName);
 
             // openFileDialog
             this.openFileDialog.FileName = StringTable.GetString239();
@@ -530,7 +530,7 @@ namespace WebClipMemo
             this.applyMenuItem.Name = StringTable.GetString245();
             this.applyMenuItem.Size = new System.Drawing.Size(227, 26);
             this.applyMenuItem.Text = StringTable.GetString246();
-            this.applyMenuItem.Click += new System.EventHandler(this.TextPastTAB);
+            this.applyMenuItem.Click += new System.EventHandler(this.PasteTextToPageName);
 
             // DeleteButton
             this.DeleteButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString247())));
@@ -571,7 +571,7 @@ namespace WebClipMemo
             this.SplitContainer1.SplitterDistance = 325;
             this.SplitContainer1.TabIndex = 2;
             this.SplitContainer1.Tag = StringTable.GetString252();
-            this.SplitContainer1.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.Form1OnResize);
+            this.SplitContainer1.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.FitPages);
 
             // TextBox1
             this.TextBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
@@ -579,7 +579,7 @@ namespace WebClipMemo
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.TextBox1.BackColor = System.Drawing.Color.Ivory;
             this.TextBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.TextBox1.ContextMenuStrip = this.cmsSearch;
+            this.TextBox1.ContextMenuStrip = this.cmsText;
             this.TextBox1.Font = new System.Drawing.Font(StringTable.GetString253(), 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
             this.TextBox1.Location = new System.Drawing.Point(3, 3);
             this.TextBox1.Multiline = true;
@@ -590,7 +590,7 @@ namespace WebClipMemo
             this.TextBox1.Tag = StringTable.GetString254();
             this.TextBox1.DragDrop += new System.Windows.Forms.DragEventHandler(this.HandleTextDrop);
             this.TextBox1.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEnterText);
-            this.TextBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form1MouseDown);
+            this.TextBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.TextBox1_MouseDown);
             this.TextBox1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.RefreshToolbarOnMouse);
 
             // PageTabs
@@ -605,9 +605,9 @@ namespace WebClipMemo
             this.PageTabs.Size = new System.Drawing.Size(447, 325);
             this.PageTabs.TabIndex = 9;
             this.PageTabs.Tag = StringTable.GetString256();
-            this.PageTabs.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.Form1OnResize);
-            this.PageTabs.SelectedIndexChanged += new System.EventHandler(this.toTabNum);
-            this.PageTabs.Deselecting += new System.Windows.Forms.TabControlCancelEventHandler(this.Form1OnResize);
+            this.PageTabs.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.FitPages);
+            this.PageTabs.SelectedIndexChanged += new System.EventHandler(this.PageTabs_SelectedIndexChanged);
+            this.PageTabs.Deselecting += new System.Windows.Forms.TabControlCancelEventHandler(this.FitPages);
 
             // TabPage1
             this.TabPage1.BackColor = System.Drawing.Color.WhiteSmoke;
@@ -657,7 +657,7 @@ namespace WebClipMemo
             this.NoteTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.NoteTextBox.BackColor = System.Drawing.Color.White;
             this.NoteTextBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.NoteTextBox.ContextMenuStrip = this.cmsSearch;
+            this.NoteTextBox.ContextMenuStrip = this.cmsText;
             this.NoteTextBox.Location = new System.Drawing.Point(93, 3);
             this.NoteTextBox.Name = StringTable.GetString27();
             this.NoteTextBox.Size = new System.Drawing.Size(307, 22);
@@ -701,7 +701,7 @@ namespace WebClipMemo
             this.BackColor = System.Drawing.SystemColors.Control;
             this.ClientSize = new System.Drawing.Size(447, 752);
             this.Controls.Add(this.SplitContainer1);
-            this.Controls.Add(this.ToolStrip3);
+            this.Controls.Add(this.fileNamePanel);
             this.Controls.Add(this.ToolStripContainer1);
             this.Font = new System.Drawing.Font(StringTable.GetString137(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
             this.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -725,9 +725,9 @@ namespace WebClipMemo
             this.ToolStrip1.PerformLayout();
             this.ToolStrip2.ResumeLayout(false);
             this.ToolStrip2.PerformLayout();
-            this.ToolStrip3.ResumeLayout(false);
-            this.ToolStrip3.PerformLayout();
-            this.cmsSearch.ResumeLayout(false);
+            this.fileNamePanel.ResumeLayout(false);
+            this.fileNamePanel.PerformLayout();
+            this.cmsText.ResumeLayout(false);
             this.cmsPic.ResumeLayout(false);
             this.SplitContainer1.Panel1.ResumeLayout(false);
             this.SplitContainer1.Panel1.PerformLayout();
@@ -772,16 +772,16 @@ namespace WebClipMemo
         private System.Windows.Forms.ToolStripButton assignImageButton;
         private System.Windows.Forms.ToolStripSeparator ToolStripSeparator5;
         private System.Windows.Forms.ToolStripButton btnSave;
-        private System.Windows.Forms.ToolStripButton btnApp;
+        private System.Windows.Forms.ToolStripButton busyButton;
         private System.Windows.Forms.ToolStripButton btnSetting;
-        private System.Windows.Forms.Panel ToolStrip3;
-        private System.Windows.Forms.Label lblSearch;
+        private System.Windows.Forms.Panel fileNamePanel;
+        private System.Windows.Forms.Label lblMemoExtension;
         private System.Windows.Forms.TextBox fileNameBox;
-        private System.Windows.Forms.ContextMenuStrip cmsSearch;
+        private System.Windows.Forms.ContextMenuStrip cmsText;
         private System.Windows.Forms.ToolStripMenuItem cutMenuItem;
         private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem tsmiFnI;
-        private System.Windows.Forms.Button btnWH;
+        private System.Windows.Forms.ToolStripMenuItem pasteTextMenuItem;
+        private System.Windows.Forms.Button checkNameButton;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
         private System.Windows.Forms.ContextMenuStrip cmsPic;
         private System.Windows.Forms.ToolStripMenuItem copyImageMenuItem;

@@ -176,8 +176,8 @@ namespace WebClipMemo
                     // The status button is swapped for the busy button while files go to the
                     // recycle bin, and swapped back afterwards.
                     btnSave.Visible = false;
-                    btnApp.Visible = true;
-                    btnApp.Enabled = true;
+                    busyButton.Visible = true;
+                    busyButton.Enabled = true;
 
                     SHFILEOPSTRUCT deleteOperation = new SHFILEOPSTRUCT();
                     deleteOperation.wFunc = 3;
@@ -189,7 +189,7 @@ namespace WebClipMemo
                         SHFileOperation(ref deleteOperation);
                         recycledCount += 1;
                     }
-                    btnApp.Visible = false;
+                    busyButton.Visible = false;
                     btnSave.Visible = true;
                     btnSave.Enabled = true;
                     ToolStrip2.Refresh();
@@ -693,14 +693,14 @@ namespace WebClipMemo
                         ToolStrip1.Top = 0;
                         ToolStrip1.Visible = true;
                         ToolStrip2.Top = ToolStrip1.Height;
-                        ToolStrip3.Top = ToolStrip1.Height + ToolStrip2.Height;
+                        fileNamePanel.Top = ToolStrip1.Height + ToolStrip2.Height;
                     }
                     else
                     {
                         toolStripHeight = ToolStrip_H2;
                         ToolStrip1.Visible = false;
                         ToolStrip2.Top = 0;
-                        ToolStrip3.Top = ToolStrip2.Height;
+                        fileNamePanel.Top = ToolStrip2.Height;
                     }
                     // The stored height is changed before AdjustLayout runs.
                     formHeight += 1;
@@ -1053,7 +1053,7 @@ namespace WebClipMemo
                 deleteKeyButton.Enabled = false;
                 assignImageButton.BackgroundImage = previewImageBox.Image;
                 pendingDeletion = StringTable.GetString0();
-                tsmiFnI.Enabled = false;
+                pasteTextMenuItem.Enabled = false;
                 applyMenuItem.Enabled = false;
                 ClearExtraTabs();
 
@@ -1283,11 +1283,11 @@ namespace WebClipMemo
 
             if (data.GetDataPresent(DataFormats.Text))
             {
-                tsmiFnI.Enabled = true;
+                pasteTextMenuItem.Enabled = true;
             }
             else
             {
-                tsmiFnI.Enabled = false;
+                pasteTextMenuItem.Enabled = false;
             }
 
             if (data.GetDataPresent(DataFormats.Bitmap))
@@ -1337,7 +1337,7 @@ namespace WebClipMemo
 
                     if (extension == StringTable.GetString35())
                     {
-                        tsmiFnI.Enabled = true;
+                        pasteTextMenuItem.Enabled = true;
                     }
                 }
             }

@@ -92,7 +92,7 @@ namespace WebClipMemo
             // HandleKeyDown はフォームで受ける
             KeyPreview = true;
             // 処理中ボタンは保存でファイルを移動する間だけ表示する
-            btnApp.Visible = false;
+            busyButton.Visible = false;
             // Mono の TextBox が持つ既定の ContextMenu は ContextMenuStrip より優先されるので外す
             TextBox1.ContextMenu = fileNameBox.ContextMenu = NoteTextBox.ContextMenu = null;
         }
@@ -171,7 +171,7 @@ namespace WebClipMemo
             TextBox1.TabStop = !on;
             fileNameBox.ReadOnly = on;
             fileNameBox.BackColor = on ? Color.WhiteSmoke : Color.White;
-            btnWH.Enabled = !on;
+            checkNameButton.Enabled = !on;
             AddButton.Enabled = !on;
             DeleteButton.Enabled = !on;
             NoteTextBox.ReadOnly = on;
@@ -273,8 +273,8 @@ namespace WebClipMemo
             ToolStripContainer1.Dock = DockStyle.None;
             ToolStripContainer1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             ToolStripContainer1.SetBounds(0, showToolbar ? 0 : -ToolStrip1.Height, ClientSize.Width, ToolStrip1.Height + ToolStrip2.Height);
-            ToolStrip3.Top = ToolStripContainer1.Bottom;
-            toolStripHeight = ToolStrip3.Bottom;
+            fileNamePanel.Top = ToolStripContainer1.Bottom;
+            toolStripHeight = fileNamePanel.Bottom;
             SplitContainer1.SetBounds(0, toolStripHeight, ClientSize.Width, Math.Max(ClientSize.Height - toolStripHeight, 1));
 
             // 分割位置は保持している値を、Panel2 の最小高さを守れる範囲で使う
@@ -286,11 +286,11 @@ namespace WebClipMemo
                 suppressSplitterEvent = false;
             }
             TextBox1.SetBounds(3, 3, SplitContainer1.Panel1.ClientSize.Width - 6, SplitContainer1.Panel1.ClientSize.Height - 6);
-            Form1OnResize(null, null);
+            FitPages(null, null);
         }
 
         // 分割位置の移動・タブの変化: 分割位置を覚え、ページを Panel2 に合わせる
-        private void Form1OnResize(object sender, EventArgs e)
+        private void FitPages(object sender, EventArgs e)
         {
             if (!suppressSplitterEvent && sender == SplitContainer1)
             {
@@ -348,13 +348,13 @@ namespace WebClipMemo
             DropData(sender, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         }
 
-        // cmsSearch を開いたテキストボックス (右クリックされたボックス)
+        // cmsText を開いたテキストボックス (右クリックされたボックス)
         private TextBox MenuTextBox()
         {
             return menuTextBox ?? TextBox1;
         }
 
-        private void FnW(object sender, EventArgs e)
+        private void CutMenuItem_Click(object sender, EventArgs e)
         {
             if (MenuTextBox() == TextBox1)
             {
@@ -366,12 +366,12 @@ namespace WebClipMemo
             }
         }
 
-        private void FnWI(object sender, EventArgs e)
+        private void CopyMenuItem_Click(object sender, EventArgs e)
         {
             MenuTextBox().Copy();
         }
 
-        private void FnI(object sender, EventArgs e)
+        private void PasteTextMenuItem_Click(object sender, EventArgs e)
         {
             if (MenuTextBox() == TextBox1)
             {
@@ -383,7 +383,7 @@ namespace WebClipMemo
             }
         }
 
-        private void txtSearch_MouseUp(object sender, MouseEventArgs e)
+        private void fileNameBox_MouseUp(object sender, MouseEventArgs e)
         {
             menuTextBox = (TextBox)sender;
             bool selected = ((TextBox)sender).SelectionLength > 0;
@@ -393,10 +393,10 @@ namespace WebClipMemo
 
         private void picTextBox_MouseUp(object sender, MouseEventArgs e)
         {
-            txtSearch_MouseUp(sender, e);
+            fileNameBox_MouseUp(sender, e);
         }
 
-        private void Form1MouseDown(object sender, MouseEventArgs e)
+        private void TextBox1_MouseDown(object sender, MouseEventArgs e)
         {
             menuTextBox = TextBox1;
             if (e.Button == MouseButtons.Right)
@@ -405,7 +405,7 @@ namespace WebClipMemo
             }
         }
 
-        private void spType(object sender, EventArgs e)
+        private void fileNameBox_MouseHover(object sender, EventArgs e)
         {
             textBox_MouseHover(sender, e);
         }
@@ -462,7 +462,7 @@ namespace WebClipMemo
         }
 
         // ファイルパスだけを持つページの画像を読み込む
-        private void toTabNum(object sender, EventArgs e)
+        private void PageTabs_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (isBusy)
             {
@@ -508,7 +508,7 @@ namespace WebClipMemo
         }
 
         // クリップボードのテキストを選択ページの項目名にする
-        private void TextPastTAB(object sender, EventArgs e)
+        private void PasteTextToPageName(object sender, EventArgs e)
         {
             if (Clipboard.ContainsText())
             {
