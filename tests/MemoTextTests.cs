@@ -43,7 +43,7 @@ namespace WebClipMemo.Tests
                 var form = Start(out var memo);
                 memo.Text = "hello world";
                 memo.Select(0, 6);
-                form.Press("clearSelectionButton");
+                form.Press("cutTextButton");
                 Assert.Equal("world", memo.Text);
                 Assert.Equal("hello ", Clipboard.GetText());
                 Assert.True(form.C<ToolStripButton>("confirmButton").Enabled);
@@ -64,15 +64,15 @@ namespace WebClipMemo.Tests
                 memo.Text = "typed";
                 form.Press("confirmButton");
                 Assert.Equal("typed", memo.Text);
-                form.Press("undoButton");
+                form.Press("textAndImageViewButton");
                 form.Press("deleteKeyButton");
                 form.Press("confirmButton");
                 Assert.Equal("typed", memo.Text);
 
                 // a cut in the memo before, then another memo opened
-                form.Press("cutButton");
+                form.Press("textViewButton");
                 memo.Select(0, 2);
-                form.Press("clearSelectionButton");
+                form.Press("cutTextButton");
                 Ui.Answer(Ui.Ok, Ui.OpenFile(Path.Combine(dir, "m.txt")));
                 form.Press("btnOpen");
                 Assert.Equal("opened", memo.Text);

@@ -31,7 +31,7 @@ namespace WebClipMemo.Tests
                 var form = StartWithPages(out _, out _);
                 // Page 1 takes the last file of the sorted drop; the others follow in order.
                 Assert.Equal(new[] { 30, 10, 20 }, Sizes(form));
-                Assert.True(form.C<ToolStripButton>("pageButton").Visible);
+                Assert.True(form.C<ToolStripButton>("removePageButton").Visible);
                 form.Dispose();
             });
         }
@@ -64,7 +64,7 @@ namespace WebClipMemo.Tests
                 Clipboard.SetFileDropList(new System.Collections.Specialized.StringCollection { Memo.Png(dir, "a.png", 12, Color.Red) });
                 form.Press("btnPaste");
                 Clipboard.SetFileDropList(new System.Collections.Specialized.StringCollection { Memo.Png(dir, "b.png", 14, Color.Red) });
-                form.Press("DeleteButton");
+                form.Press("PasteImageButton");
                 Assert.Equal(new[] { 14, 12 }, Sizes(form));
                 form.Dispose();
             });
@@ -102,7 +102,7 @@ namespace WebClipMemo.Tests
                 var form = Memo.Start(Memo.Edit());
                 Assert.Equal(DragDropEffects.Copy, Memo.Drop(form.C<PictureBox>("ImageBox"), new DataObject(DataFormats.Text, url)));
                 Clipboard.SetText(url);
-                form.Press("AddButton");
+                form.Press("DownloadButton");
                 Assert.Equal(new[] { 16, 16 }, Sizes(form));
                 form.Dispose();
             });
@@ -116,9 +116,9 @@ namespace WebClipMemo.Tests
             {
                 var form = StartWithPages(out _, out _);
                 var tabs = form.C<TabControl>("PageTabs");
-                form.Press("nextButton");
+                form.Press("lastPageButton");
                 Assert.Equal(2, tabs.SelectedIndex);
-                form.Press("previousButton");
+                form.Press("firstPageButton");
                 Assert.Equal(0, tabs.SelectedIndex);
                 form.Dispose();
             });
@@ -136,7 +136,7 @@ namespace WebClipMemo.Tests
                 var tabs = form.C<TabControl>("PageTabs");
                 string name = form.PageName(page).Text;
                 tabs.SelectedIndex = page;
-                form.Press("pageButton");
+                form.Press("removePageButton");
                 Assert.Equal(selected, tabs.SelectedIndex);
                 Assert.Equal(left, Sizes(form));
 
@@ -158,7 +158,7 @@ namespace WebClipMemo.Tests
                 Memo.DropFiles(box, Memo.Png(dir, "d.png", 40, Color.Yellow));
                 int[] pages = Sizes(form);
                 form.C<TabControl>("PageTabs").SelectedIndex = 1;
-                form.Press("pageButton");
+                form.Press("removePageButton");
                 form.Press("assignImageButton");
                 form.Press("confirmButton");
                 Assert.Equal(pages, Sizes(form));
@@ -173,7 +173,7 @@ namespace WebClipMemo.Tests
             {
                 var form = StartWithPages(out string dir, out _);
                 form.C<TabControl>("PageTabs").SelectedIndex = 1;
-                form.Press("pageButton");
+                form.Press("removePageButton");
                 // the click on the open button takes the focus from the page's button, as under Xvfb
                 form.C<ToolStrip>("ToolStrip2").Focus();
                 File.WriteAllText(Path.Combine(dir, "m.txt"), "memo");
@@ -287,7 +287,7 @@ namespace WebClipMemo.Tests
                 var form = Memo.Start(Memo.Edit());
                 Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 10, Color.Red), Memo.NoImage(dir, "b.png"), Memo.Png(dir, "c.png", 30, Color.Blue), Memo.Png(dir, "d.png", 40, Color.Green));
                 form.C<TabControl>("PageTabs").SelectedIndex = 1;
-                form.Press("pageButton");
+                form.Press("removePageButton");
                 Assert.Equal(new[] { 40, 0, 30 }, Sizes(form));
                 form.Dispose();
             });
@@ -302,7 +302,7 @@ namespace WebClipMemo.Tests
                 var form = Memo.Start(Memo.Edit());
                 var box = form.C<PictureBox>("ImageBox");
                 Memo.DropFiles(box, Memo.NoImage(dir, "b.png"));
-                form.Press("pageButton");
+                form.Press("removePageButton");
                 Memo.DropFiles(box, Memo.Png(dir, "a.png", 10, Color.Red), Memo.Png(dir, "c.png", 30, Color.Blue));
                 Assert.Equal(new[] { 30, 0, 10 }, Sizes(form));
                 form.Dispose();

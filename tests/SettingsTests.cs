@@ -33,7 +33,7 @@ namespace WebClipMemo.Tests
                 Assert.False(form.C<Panel>("PagePanel").Visible);
                 Assert.Equal(14f, form.C<TextBox>("TextBox1").Font.Size);
                 using (var g = form.CreateGraphics()) g.MeasureString("memo", form.C<TextBox>("TextBox1").Font);
-                Assert.Equal(".jpg", form.C<Label>("HintLabel").Text);
+                Assert.Equal(".jpg", form.C<Label>("ExtensionLabel").Text);
                 Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(Memo.NewFolder(), "a.png", 8, System.Drawing.Color.Red));
                 form.C<TextBox>("fileNameBox").Text = "j";
                 Ui.Answer(Ui.Ok, Ui.Ok);
@@ -112,7 +112,7 @@ namespace WebClipMemo.Tests
                 form.Press("btnSetting");
                 Assert.True(form.C<ToolStrip>("ToolStrip1").Visible);
                 Assert.Equal(8f, form.C<TextBox>("TextBox1").Font.Size);
-                Assert.Equal(".png", form.C<Label>("HintLabel").Text);
+                Assert.Equal(".png", form.C<Label>("ExtensionLabel").Text);
                 Assert.Equal("S385", Form1.PicImageFormat);
                 form.Dispose();
             });

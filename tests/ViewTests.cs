@@ -6,9 +6,9 @@ namespace WebClipMemo.Tests
     public class ViewTests
     {
         [Theory]
-        [InlineData("cutButton", true, false)]
-        [InlineData("copyButton", false, true)]
-        [InlineData("undoButton", true, true)]
+        [InlineData("textViewButton", true, false)]
+        [InlineData("imageViewButton", false, true)]
+        [InlineData("textAndImageViewButton", true, true)]
         public void EachViewButtonShowsItsPanesAndIsTheDisabledOne(string button, bool text, bool images)
         {
             Ui.Run(() =>
@@ -18,7 +18,7 @@ namespace WebClipMemo.Tests
                 var split = form.C<SplitContainer>("SplitContainer1");
                 Assert.Equal(text, !split.Panel1Collapsed);
                 Assert.Equal(images, !split.Panel2Collapsed);
-                foreach (var name in new[] { "cutButton", "copyButton", "undoButton" })
+                foreach (var name in new[] { "textViewButton", "imageViewButton", "textAndImageViewButton" })
                     Assert.Equal(name != button, form.C<ToolStripButton>(name).Enabled);
                 Assert.Equal(text, form.C<ToolStripButton>("deleteKeyButton").Visible);
                 Assert.Equal(images, form.C<ToolStripButton>("assignImageButton").Visible);
@@ -32,7 +32,7 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = Memo.Start(Memo.Edit("S2"));
-                Assert.False(form.C<ToolStripButton>("copyButton").Enabled);
+                Assert.False(form.C<ToolStripButton>("imageViewButton").Enabled);
                 Assert.True(form.C<SplitContainer>("SplitContainer1").Panel1Collapsed);
                 form.Dispose();
             });
@@ -46,7 +46,7 @@ namespace WebClipMemo.Tests
                 var form = Memo.Start(null);
                 var memo = form.C<TextBox>("TextBox1");
                 Assert.True(memo.ReadOnly);
-                form.Press("cutButton");
+                form.Press("textViewButton");
                 Assert.False(memo.ReadOnly);
                 Assert.True(memo.AllowDrop);
                 Assert.True(form.C<PictureBox>("ImageBox").AllowDrop);

@@ -28,19 +28,19 @@ namespace WebClipMemo
             this.ToolStripSeparator2    = new System.Windows.Forms.ToolStripSeparator();
             this.versionLabel           = new System.Windows.Forms.ToolStripLabel();
             this.ToolStrip2             = new ToolStripEx();
-            this.cutButton              = new System.Windows.Forms.ToolStripButton();
-            this.copyButton             = new System.Windows.Forms.ToolStripButton();
-            this.undoButton             = new System.Windows.Forms.ToolStripButton();
+            this.textViewButton         = new System.Windows.Forms.ToolStripButton();
+            this.imageViewButton        = new System.Windows.Forms.ToolStripButton();
+            this.textAndImageViewButton = new System.Windows.Forms.ToolStripButton();
             this.ToolStripSeparator1    = new System.Windows.Forms.ToolStripSeparator();
             this.btnOpen                = new System.Windows.Forms.ToolStripButton();
             this.btnPaste               = new System.Windows.Forms.ToolStripButton();
             this.btnDelLine             = new System.Windows.Forms.ToolStripButton();
             this.btnCopyText            = new System.Windows.Forms.ToolStripButton();
             this.btnCopyImage           = new System.Windows.Forms.ToolStripButton();
-            this.previousButton         = new System.Windows.Forms.ToolStripButton();
-            this.nextButton             = new System.Windows.Forms.ToolStripButton();
-            this.clearSelectionButton   = new System.Windows.Forms.ToolStripButton();
-            this.pageButton             = new System.Windows.Forms.ToolStripButton();
+            this.firstPageButton        = new System.Windows.Forms.ToolStripButton();
+            this.lastPageButton         = new System.Windows.Forms.ToolStripButton();
+            this.cutTextButton          = new System.Windows.Forms.ToolStripButton();
+            this.removePageButton       = new System.Windows.Forms.ToolStripButton();
             this.addButton              = new System.Windows.Forms.ToolStripButton();
             this.confirmButton          = new System.Windows.Forms.ToolStripButton();
             this.deleteKeyButton        = new System.Windows.Forms.ToolStripButton();
@@ -66,8 +66,8 @@ namespace WebClipMemo
             this.applyMenuItem          = new System.Windows.Forms.ToolStripMenuItem();
 
             this.ToolTip1               = new System.Windows.Forms.ToolTip(this.components);
-            this.DeleteButton           = new System.Windows.Forms.Button();
-            this.AddButton              = new System.Windows.Forms.Button();
+            this.PasteImageButton       = new System.Windows.Forms.Button();
+            this.DownloadButton         = new System.Windows.Forms.Button();
             this.SplitContainer1        = new System.Windows.Forms.SplitContainer();
             this.TextBox1               = new System.Windows.Forms.TextBox();
             this.PageTabs               = new System.Windows.Forms.TabControl();
@@ -76,7 +76,7 @@ namespace WebClipMemo
             this.TitleLabel             = new System.Windows.Forms.Label();
             this.previewImageBox        = new System.Windows.Forms.PictureBox();
             this.NoteTextBox            = new System.Windows.Forms.TextBox();
-            this.HintLabel              = new System.Windows.Forms.Label();
+            this.ExtensionLabel         = new System.Windows.Forms.Label();
             this.ImageBox               = new System.Windows.Forms.PictureBox();
 
             this.folderDialog       = new System.Windows.Forms.FolderBrowserDialog();
@@ -176,9 +176,9 @@ namespace WebClipMemo
             this.ToolStrip2.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.ToolStrip2.ImageScalingSize = new System.Drawing.Size(20, 20);
             this.ToolStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.cutButton,
-                this.copyButton,
-                this.undoButton,
+                this.textViewButton,
+                this.imageViewButton,
+                this.textAndImageViewButton,
                 this.ToolStripSeparator1,
 
                 this.btnOpen,
@@ -187,10 +187,10 @@ namespace WebClipMemo
                 this.btnCopyText,
                 this.btnCopyImage,
 
-                this.previousButton,
-                this.nextButton,
-                this.clearSelectionButton,
-                this.pageButton,
+                this.firstPageButton,
+                this.lastPageButton,
+                this.cutTextButton,
+                this.removePageButton,
                 this.addButton,
 
                 this.confirmButton,
@@ -209,37 +209,37 @@ namespace WebClipMemo
             this.ToolStrip2.Tag = StringTable.GetString151();
             this.ToolStrip2.Text = StringTable.GetString152();
 
-            // cutButton
-            this.cutButton.BackColor = System.Drawing.Color.Transparent;
-            this.cutButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.cutButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString153())));
-            this.cutButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.cutButton.Name = StringTable.GetString154();
-            this.cutButton.Size = new System.Drawing.Size(24, 38);
-            this.cutButton.Text = StringTable.GetString155();
-            this.cutButton.ToolTipText = StringTable.GetString156();
-            this.cutButton.Click += new System.EventHandler(this.ShowTextView);
+            // textViewButton
+            this.textViewButton.BackColor = System.Drawing.Color.Transparent;
+            this.textViewButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.textViewButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString153())));
+            this.textViewButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.textViewButton.Name = StringTable.GetString154();
+            this.textViewButton.Size = new System.Drawing.Size(24, 38);
+            this.textViewButton.Text = StringTable.GetString155();
+            this.textViewButton.ToolTipText = StringTable.GetString156();
+            this.textViewButton.Click += new System.EventHandler(this.ShowTextView);
 
-            // copyButton
-            this.copyButton.BackColor = System.Drawing.Color.Transparent;
-            this.copyButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.copyButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString157())));
-            this.copyButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.copyButton.Name = StringTable.GetString158();
-            this.copyButton.Size = new System.Drawing.Size(24, 38);
-            this.copyButton.Text = StringTable.GetString159();
-            this.copyButton.ToolTipText = StringTable.GetString160();
-            this.copyButton.Click += new System.EventHandler(this.ShowImageView);
+            // imageViewButton
+            this.imageViewButton.BackColor = System.Drawing.Color.Transparent;
+            this.imageViewButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.imageViewButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString157())));
+            this.imageViewButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.imageViewButton.Name = StringTable.GetString158();
+            this.imageViewButton.Size = new System.Drawing.Size(24, 38);
+            this.imageViewButton.Text = StringTable.GetString159();
+            this.imageViewButton.ToolTipText = StringTable.GetString160();
+            this.imageViewButton.Click += new System.EventHandler(this.ShowImageView);
 
-            // undoButton
-            this.undoButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.undoButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString161())));
-            this.undoButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.undoButton.Name = StringTable.GetString162();
-            this.undoButton.Size = new System.Drawing.Size(24, 38);
-            this.undoButton.Text = StringTable.GetString163();
-            this.undoButton.ToolTipText = StringTable.GetString164();
-            this.undoButton.Click += new System.EventHandler(this.ShowTextAndImageView);
+            // textAndImageViewButton
+            this.textAndImageViewButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.textAndImageViewButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString161())));
+            this.textAndImageViewButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.textAndImageViewButton.Name = StringTable.GetString162();
+            this.textAndImageViewButton.Size = new System.Drawing.Size(24, 38);
+            this.textAndImageViewButton.Text = StringTable.GetString163();
+            this.textAndImageViewButton.ToolTipText = StringTable.GetString164();
+            this.textAndImageViewButton.Click += new System.EventHandler(this.ShowTextAndImageView);
 
             // ToolStripSeparator1
             this.ToolStripSeparator1.AutoSize = false;
@@ -308,44 +308,44 @@ namespace WebClipMemo
             this.btnCopyImage.ToolTipText = StringTable.GetString185();
             this.btnCopyImage.Click += new System.EventHandler(this.CopyImageClick);
 
-            // previousButton
-            this.previousButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.previousButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString186())));
-            this.previousButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.previousButton.Name = StringTable.GetString187();
-            this.previousButton.Size = new System.Drawing.Size(24, 38);
-            this.previousButton.Text = StringTable.GetString188();
-            this.previousButton.Click += new System.EventHandler(this.PageTop);
+            // firstPageButton
+            this.firstPageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.firstPageButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString186())));
+            this.firstPageButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.firstPageButton.Name = StringTable.GetString187();
+            this.firstPageButton.Size = new System.Drawing.Size(24, 38);
+            this.firstPageButton.Text = StringTable.GetString188();
+            this.firstPageButton.Click += new System.EventHandler(this.PageTop);
 
-            // nextButton
-            this.nextButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.nextButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString189())));
-            this.nextButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.nextButton.Name = StringTable.GetString190();
-            this.nextButton.Size = new System.Drawing.Size(24, 38);
-            this.nextButton.Text = StringTable.GetString168();
-            this.nextButton.ToolTipText = StringTable.GetString191();
-            this.nextButton.Click += new System.EventHandler(this.PageBottom);
+            // lastPageButton
+            this.lastPageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.lastPageButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString189())));
+            this.lastPageButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.lastPageButton.Name = StringTable.GetString190();
+            this.lastPageButton.Size = new System.Drawing.Size(24, 38);
+            this.lastPageButton.Text = StringTable.GetString168();
+            this.lastPageButton.ToolTipText = StringTable.GetString191();
+            this.lastPageButton.Click += new System.EventHandler(this.PageBottom);
 
-            // clearSelectionButton
-            this.clearSelectionButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.clearSelectionButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString192())));
-            this.clearSelectionButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.clearSelectionButton.Name = StringTable.GetString193();
-            this.clearSelectionButton.Size = new System.Drawing.Size(24, 38);
-            this.clearSelectionButton.Text = StringTable.GetString168();
-            this.clearSelectionButton.ToolTipText = StringTable.GetString194();
-            this.clearSelectionButton.Click += new System.EventHandler(this.CutClick);
+            // cutTextButton
+            this.cutTextButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.cutTextButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString192())));
+            this.cutTextButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cutTextButton.Name = StringTable.GetString193();
+            this.cutTextButton.Size = new System.Drawing.Size(24, 38);
+            this.cutTextButton.Text = StringTable.GetString168();
+            this.cutTextButton.ToolTipText = StringTable.GetString194();
+            this.cutTextButton.Click += new System.EventHandler(this.CutClick);
 
-            // pageButton
-            this.pageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.pageButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString195())));
-            this.pageButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.pageButton.Name = StringTable.GetString196();
-            this.pageButton.Size = new System.Drawing.Size(24, 38);
-            this.pageButton.Text = StringTable.GetString168();
-            this.pageButton.ToolTipText = StringTable.GetString197();
-            this.pageButton.Click += new System.EventHandler(this.RemoveTabClick);
+            // removePageButton
+            this.removePageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.removePageButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString195())));
+            this.removePageButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.removePageButton.Name = StringTable.GetString196();
+            this.removePageButton.Size = new System.Drawing.Size(24, 38);
+            this.removePageButton.Text = StringTable.GetString168();
+            this.removePageButton.ToolTipText = StringTable.GetString197();
+            this.removePageButton.Click += new System.EventHandler(this.RemoveTabClick);
 
             // addButton
             this.addButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
@@ -532,27 +532,27 @@ namespace WebClipMemo
             this.applyMenuItem.Text = StringTable.GetString246();
             this.applyMenuItem.Click += new System.EventHandler(this.PasteTextToPageName);
 
-            // DeleteButton
-            this.DeleteButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString247())));
-            this.DeleteButton.Location = new System.Drawing.Point(30, 0);
-            this.DeleteButton.Name = StringTable.GetString115();
-            this.DeleteButton.Size = new System.Drawing.Size(60, 28);
-            this.DeleteButton.TabIndex = 14;
-            this.DeleteButton.Tag = StringTable.GetString248();
-            this.ToolTip1.SetToolTip(this.DeleteButton, StringTable.GetString238());
-            this.DeleteButton.UseVisualStyleBackColor = true;
-            this.DeleteButton.Click += new System.EventHandler(this.PasteImageButton_Click);
+            // PasteImageButton
+            this.PasteImageButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString247())));
+            this.PasteImageButton.Location = new System.Drawing.Point(30, 0);
+            this.PasteImageButton.Name = StringTable.GetString115();
+            this.PasteImageButton.Size = new System.Drawing.Size(60, 28);
+            this.PasteImageButton.TabIndex = 14;
+            this.PasteImageButton.Tag = StringTable.GetString248();
+            this.ToolTip1.SetToolTip(this.PasteImageButton, StringTable.GetString238());
+            this.PasteImageButton.UseVisualStyleBackColor = true;
+            this.PasteImageButton.Click += new System.EventHandler(this.PasteImageButton_Click);
 
-            // AddButton
-            this.AddButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString249())));
-            this.AddButton.Location = new System.Drawing.Point(0, 0);
-            this.AddButton.Name = StringTable.GetString29();
-            this.AddButton.Size = new System.Drawing.Size(28, 28);
-            this.AddButton.TabIndex = 16;
-            this.AddButton.Tag = StringTable.GetString250();
-            this.ToolTip1.SetToolTip(this.AddButton, StringTable.GetString251());
-            this.AddButton.UseVisualStyleBackColor = true;
-            this.AddButton.Click += new System.EventHandler(this.DownLoadButton_Click);
+            // DownloadButton
+            this.DownloadButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString249())));
+            this.DownloadButton.Location = new System.Drawing.Point(0, 0);
+            this.DownloadButton.Name = StringTable.GetString29();
+            this.DownloadButton.Size = new System.Drawing.Size(28, 28);
+            this.DownloadButton.TabIndex = 16;
+            this.DownloadButton.Tag = StringTable.GetString250();
+            this.ToolTip1.SetToolTip(this.DownloadButton, StringTable.GetString251());
+            this.DownloadButton.UseVisualStyleBackColor = true;
+            this.DownloadButton.Click += new System.EventHandler(this.DownloadButton_Click);
 
             // SplitContainer1
             this.SplitContainer1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
@@ -624,11 +624,11 @@ namespace WebClipMemo
             this.PagePanel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.PagePanel.BackColor = System.Drawing.SystemColors.Control;
             this.PagePanel.Controls.Add(this.TitleLabel);
-            this.PagePanel.Controls.Add(this.AddButton);
-            this.PagePanel.Controls.Add(this.DeleteButton);
+            this.PagePanel.Controls.Add(this.DownloadButton);
+            this.PagePanel.Controls.Add(this.PasteImageButton);
             this.PagePanel.Controls.Add(this.previewImageBox);
             this.PagePanel.Controls.Add(this.NoteTextBox);
-            this.PagePanel.Controls.Add(this.HintLabel);
+            this.PagePanel.Controls.Add(this.ExtensionLabel);
             this.PagePanel.Location = new System.Drawing.Point(0, 0);
             this.PagePanel.Name = StringTable.GetString116();
             this.PagePanel.Size = new System.Drawing.Size(439, 28);
@@ -667,16 +667,16 @@ namespace WebClipMemo
             this.NoteTextBox.MouseHover += new System.EventHandler(this.textBox_MouseHover);
             this.NoteTextBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.picTextBox_MouseUp);
 
-            // HintLabel
-            this.HintLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.HintLabel.BackColor = System.Drawing.SystemColors.Control;
-            this.HintLabel.Location = new System.Drawing.Point(406, 3);
-            this.HintLabel.Name = StringTable.GetString87();
-            this.HintLabel.Size = new System.Drawing.Size(37, 22);
-            this.HintLabel.TabIndex = 11;
-            this.HintLabel.Tag = StringTable.GetString262();
-            this.HintLabel.Text = StringTable.GetString5();
-            this.HintLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // ExtensionLabel
+            this.ExtensionLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.ExtensionLabel.BackColor = System.Drawing.SystemColors.Control;
+            this.ExtensionLabel.Location = new System.Drawing.Point(406, 3);
+            this.ExtensionLabel.Name = StringTable.GetString87();
+            this.ExtensionLabel.Size = new System.Drawing.Size(37, 22);
+            this.ExtensionLabel.TabIndex = 11;
+            this.ExtensionLabel.Tag = StringTable.GetString262();
+            this.ExtensionLabel.Text = StringTable.GetString5();
+            this.ExtensionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 
             // ImageBox
             this.ImageBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
@@ -753,19 +753,19 @@ namespace WebClipMemo
         private System.Windows.Forms.ToolStripSeparator ToolStripSeparator2;
         private System.Windows.Forms.ToolStripLabel versionLabel;
         private ToolStripEx ToolStrip2;
-        private System.Windows.Forms.ToolStripButton cutButton;
-        private System.Windows.Forms.ToolStripButton copyButton;
-        private System.Windows.Forms.ToolStripButton undoButton;
+        private System.Windows.Forms.ToolStripButton textViewButton;
+        private System.Windows.Forms.ToolStripButton imageViewButton;
+        private System.Windows.Forms.ToolStripButton textAndImageViewButton;
         private System.Windows.Forms.ToolStripSeparator ToolStripSeparator1;
         private System.Windows.Forms.ToolStripButton btnOpen;
         private System.Windows.Forms.ToolStripButton btnPaste;
         private System.Windows.Forms.ToolStripButton btnDelLine;
         private System.Windows.Forms.ToolStripButton btnCopyText;
         private System.Windows.Forms.ToolStripButton btnCopyImage;
-        private System.Windows.Forms.ToolStripButton previousButton;
-        private System.Windows.Forms.ToolStripButton nextButton;
-        private System.Windows.Forms.ToolStripButton clearSelectionButton;
-        private System.Windows.Forms.ToolStripButton pageButton;
+        private System.Windows.Forms.ToolStripButton firstPageButton;
+        private System.Windows.Forms.ToolStripButton lastPageButton;
+        private System.Windows.Forms.ToolStripButton cutTextButton;
+        private System.Windows.Forms.ToolStripButton removePageButton;
         private System.Windows.Forms.ToolStripButton addButton;
         private System.Windows.Forms.ToolStripButton confirmButton;
         private System.Windows.Forms.ToolStripButton deleteKeyButton;
@@ -787,8 +787,8 @@ namespace WebClipMemo
         private System.Windows.Forms.ToolStripMenuItem copyImageMenuItem;
         private System.Windows.Forms.ToolStripMenuItem applyMenuItem;
         private System.Windows.Forms.ToolTip ToolTip1;
-        private System.Windows.Forms.Button DeleteButton;
-        private System.Windows.Forms.Button AddButton;
+        private System.Windows.Forms.Button PasteImageButton;
+        private System.Windows.Forms.Button DownloadButton;
         private System.Windows.Forms.SplitContainer SplitContainer1;
         private System.Windows.Forms.TextBox TextBox1;
         private System.Windows.Forms.TabControl PageTabs;
@@ -797,7 +797,7 @@ namespace WebClipMemo
         private System.Windows.Forms.Label TitleLabel;
         private System.Windows.Forms.PictureBox previewImageBox;
         private System.Windows.Forms.TextBox NoteTextBox;
-        private System.Windows.Forms.Label HintLabel;
+        private System.Windows.Forms.Label ExtensionLabel;
         private System.Windows.Forms.PictureBox ImageBox;
         private System.Windows.Forms.FolderBrowserDialog folderDialog;
     }

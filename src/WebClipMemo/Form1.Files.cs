@@ -626,9 +626,8 @@ namespace WebClipMemo
                     if (showToolbar == true)
                     {
                         // When the toolbar is turned on, the minimum form height depends on which
-                        // edit buttons are enabled. The form is only made taller here, never
-                        // shorter.
-                        if (cutButton.Enabled == false)
+                        // view is shown. The form is only made taller here, never shorter.
+                        if (textViewButton.Enabled == false)
                         {
                             if (Height < FormT_Hmin)
                             {
@@ -636,7 +635,7 @@ namespace WebClipMemo
                                 formHeight = FormT_Hmin;
                             }
                         }
-                        else if (copyButton.Enabled == false)
+                        else if (imageViewButton.Enabled == false)
                         {
                             if (Height < 230)
                             {
@@ -709,13 +708,13 @@ namespace WebClipMemo
 
                 if (pageControlsVisible != oldPageControls)
                 {
-                    // Showing or hiding the page controls changes the layout only while the cut
-                    // button is enabled.
-                    if (cutButton.Enabled == true)
+                    // Showing or hiding the page controls changes the layout only outside the
+                    // text view.
+                    if (textViewButton.Enabled == true)
                     {
                         if (pageControlsVisible == true)
                         {
-                            if (copyButton.Enabled == false)
+                            if (imageViewButton.Enabled == false)
                             {
                                 if (Height < 230)
                                 {
@@ -723,7 +722,7 @@ namespace WebClipMemo
                                     formHeight = 230;
                                 }
                             }
-                            else if (undoButton.Enabled == false)
+                            else if (textAndImageViewButton.Enabled == false)
                             {
                                 int minHeight2;
                                 if (showToolbar == true)
@@ -765,10 +764,10 @@ namespace WebClipMemo
                                 SplitContainer1.SplitterDistance = splitterDistance;
                             }
                             PagePanel.Visible = true;
-                            AddButton.Visible = true;
-                            DeleteButton.Visible = true;
+                            DownloadButton.Visible = true;
+                            PasteImageButton.Visible = true;
                             NoteTextBox.Visible = true;
-                            HintLabel.Visible = true;
+                            ExtensionLabel.Visible = true;
                             PagePanel.Visible = true;
                         }
                         else
@@ -776,10 +775,10 @@ namespace WebClipMemo
                             SplitContainer1.Panel2MinSize = Panel2MinSizeS;
                             pictureTop = 3;
                             PagePanel.Visible = false;
-                            AddButton.Visible = false;
-                            DeleteButton.Visible = false;
+                            DownloadButton.Visible = false;
+                            PasteImageButton.Visible = false;
                             NoteTextBox.Visible = false;
-                            HintLabel.Visible = false;
+                            ExtensionLabel.Visible = false;
                             PagePanel.Visible = false;
                         }
                         formHeight += 1;
@@ -806,7 +805,7 @@ namespace WebClipMemo
             string extension = GetFormatExtension(formatName);
             int selectedIndex = PageTabs.SelectedIndex;
             PageTabs.SelectedIndex = 0;
-            HintLabel.Text = extension;
+            ExtensionLabel.Text = extension;
             int tabCount = PageTabs.TabPages.Count;
             if (tabCount > 1)
             {
@@ -1057,7 +1056,7 @@ namespace WebClipMemo
                 applyMenuItem.Enabled = false;
                 ClearExtraTabs();
 
-                HintLabel.Text = StringTable.GetString5();
+                ExtensionLabel.Text = StringTable.GetString5();
             }
 
             // Remembers this folder as the starting folder for later open and save dialogs.
@@ -1173,7 +1172,7 @@ namespace WebClipMemo
                 currentFormat = formatName;
 
                 string imageExtension = GetFormatExtension(currentFormat);
-                HintLabel.Text = imageExtension;
+                ExtensionLabel.Text = imageExtension;
                 // The array is sized to all entries, but only the files of the chosen format are
                 // filled in. The slots after lastIndex stay null, and NextFileNumber skips them.
                 string[] imageFiles = new string[entryCount];
@@ -1263,14 +1262,14 @@ namespace WebClipMemo
             if (displayState == DisplayState.Date)
             {
                 this.ShowImageView(null, null);
-                AddButton.Focus();
+                DownloadButton.Focus();
             }
             else
             {
                 if (displayState == DisplayState.DateDescending)
                 {
                     this.ShowTextAndImageView(null, null);
-                    AddButton.Focus();
+                    DownloadButton.Focus();
                 }
             }
         }

@@ -137,14 +137,14 @@ namespace WebClipMemo
                     tabPage.Controls.Add(textBox);
 
                     label2 = new Label();
-                    CloneLabelStyled(HintLabel, ref label2);
+                    CloneLabelStyled(ExtensionLabel, ref label2);
                     tabPage.Controls.Add(label2);
 
                     button1 = new Button();
-                    CloneButton(AddButton, ref button1);
+                    CloneButton(DownloadButton, ref button1);
                     button2 = new Button();
-                    CloneButton(DeleteButton, ref button2);
-                    button1.Click += DownLoadButton_Click;
+                    CloneButton(PasteImageButton, ref button2);
+                    button1.Click += DownloadButton_Click;
                     button2.Click += PasteImageButton_Click;
                     tabPage.Controls.Add(button1);
                     tabPage.Controls.Add(button2);
@@ -389,14 +389,14 @@ namespace WebClipMemo
                     tabPage.Controls.Add(textBox);
 
                     label2 = new Label();
-                    CloneLabelStyled(HintLabel, ref label2);
+                    CloneLabelStyled(ExtensionLabel, ref label2);
                     tabPage.Controls.Add(label2);
 
                     button1 = new Button();
-                    CloneButton(AddButton, ref button1);
+                    CloneButton(DownloadButton, ref button1);
                     button2 = new Button();
-                    CloneButton(DeleteButton, ref button2);
-                    button1.Click += DownLoadButton_Click;
+                    CloneButton(PasteImageButton, ref button2);
+                    button1.Click += DownloadButton_Click;
                     button2.Click += PasteImageButton_Click;
                     tabPage.Controls.Add(button1);
                     tabPage.Controls.Add(button2);
@@ -561,11 +561,11 @@ namespace WebClipMemo
             // 文字列の選択状態でボタンとメニューの状態を変える
             if (TextBox1.SelectionLength == 0)
             {
-                if (!cutButton.Enabled)
+                if (!textViewButton.Enabled)
                 {
                     addButton.Visible = true;
                 }
-                else if (!undoButton.Enabled)
+                else if (!textAndImageViewButton.Enabled)
                 {
                     if (PageTabs.TabPages.Count == 1 && ImageBox.Image == null)
                     {
@@ -573,23 +573,23 @@ namespace WebClipMemo
                     }
                     else
                     {
-                        pageButton.Visible = true;
+                        removePageButton.Visible = true;
                     }
                 }
-                clearSelectionButton.Visible = false;
+                cutTextButton.Visible = false;
 
                 cutMenuItem.Enabled = false;
                 copyMenuItem.Enabled = false;
             }
             else
             {
-                // With a selection, clear-selection is offered and cut and copy are enabled. The
+                // With a selection, the cut button is offered and cut and copy are enabled. The
                 // add button is hidden so it does not compete with them.
-                clearSelectionButton.Visible = true;
+                cutTextButton.Visible = true;
 
-                if(!undoButton.Enabled)
+                if(!textAndImageViewButton.Enabled)
                 {
-                    pageButton.Visible = false;
+                    removePageButton.Visible = false;
                 }
                 addButton.Visible = false;
 
@@ -608,7 +608,7 @@ namespace WebClipMemo
 
             if (TextBox1.Focused)
             {
-                if (!cutButton.Enabled || !undoButton.Enabled)
+                if (!textViewButton.Enabled || !textAndImageViewButton.Enabled)
                 {
                     switch (e.KeyCode)
                     {
@@ -616,8 +616,8 @@ namespace WebClipMemo
                             if (TextBox1.SelectionLength > 0)
                             {
                                 TextBox1.SelectionLength = 0;
-                                clearSelectionButton.Visible = false;
-                                if (!undoButton.Enabled)
+                                cutTextButton.Visible = false;
+                                if (!textAndImageViewButton.Enabled)
                                 {
                                     if (PageTabs.TabPages.Count == 1 && ImageBox.Image == null)
                                     {
@@ -625,7 +625,7 @@ namespace WebClipMemo
                                     }
                                     else
                                     {
-                                        pageButton.Visible = true;
+                                        removePageButton.Visible = true;
                                     }
                                 }
                                 else
@@ -675,10 +675,10 @@ namespace WebClipMemo
                                     deleteKeyButton.BackColor = Color.White;
                                     deleteKeyButton.Text = BuildPreviewText(pendingDeletion);
                                 }
-                                // The preview button and, in cut-off mode, the confirm button are
+                                // The preview button and, in the text view, the confirm button are
                                 // enabled so the deleted run can be taken back.
                                 deleteKeyButton.Enabled = true;
-                                if (!cutButton.Enabled)
+                                if (!textViewButton.Enabled)
                                 {
                                     confirmButton.Enabled = true;
                                 }
@@ -714,7 +714,7 @@ namespace WebClipMemo
 
             // Dropped content is loaded into page 0, so that tab is brought to the front while
             // dragging.
-            if (!copyButton.Enabled || !undoButton.Enabled)
+            if (!imageViewButton.Enabled || !textAndImageViewButton.Enabled)
             {
                 PageTabs.SelectedIndex = 0;
             }
@@ -722,9 +722,9 @@ namespace WebClipMemo
       // -------------- void --------------
         private void ApplyChanges(object sender, EventArgs e)
         {
-            // && binds before ||, so when cutButton is disabled the text restore runs whatever
+            // && binds before ||, so when textViewButton is disabled the text restore runs whatever
             // pendingAction is. Otherwise it needs undo disabled and TextOnly.
-            if (!cutButton.Enabled || !undoButton.Enabled && pendingAction == DisplayState.TextOnly)
+            if (!textViewButton.Enabled || !textAndImageViewButton.Enabled && pendingAction == DisplayState.TextOnly)
             {
                 // The restore only works with the memo box focused. Otherwise the user is told and
                 // nothing else in the method runs.
@@ -736,25 +736,25 @@ namespace WebClipMemo
                     TextBox1.SelectionStart = savedCaret;
                     savedCaret = 0;
                     TextBox1.ScrollToCaret();
-                    if (!cutButton.Enabled)
+                    if (!textViewButton.Enabled)
                     {
                         if (TextBox1.SelectionLength > 0)
                         {
                             TextBox1.SelectionLength = 0;
-                            clearSelectionButton.Visible = false;
+                            cutTextButton.Visible = false;
                         }
                         addButton.Visible = true;
                     }
-                    if (!undoButton.Enabled)
+                    if (!textAndImageViewButton.Enabled)
                     {
                         if (TextBox1.SelectionLength > 0)
                         {
                             TextBox1.SelectionLength = 0;
-                            clearSelectionButton.Visible = false;
+                            cutTextButton.Visible = false;
                         }
                         if(ImageBox.Image != null)
                         {
-                            pageButton.Visible = true;
+                            removePageButton.Visible = true;
                         }
                         else
                         {
@@ -781,9 +781,9 @@ namespace WebClipMemo
                 }
             }
 
-            // The same precedence applies: a disabled copyButton alone is enough to insert the
+            // The same precedence applies: a disabled imageViewButton alone is enough to insert the
             // held page.
-            if (!copyButton.Enabled || !undoButton.Enabled && pendingAction == DisplayState.ImageOnly)
+            if (!imageViewButton.Enabled || !textAndImageViewButton.Enabled && pendingAction == DisplayState.ImageOnly)
             {
                 if (dragImage != null || dragPath != StringTable.GetString0())
                 {
@@ -800,27 +800,27 @@ namespace WebClipMemo
                     assignImageButton.BackgroundImage = previewImageBox.Image;
 
                     // 変更操作の保存ができるように
-                    previousButton.Enabled = true;
-                    nextButton.Enabled = true;
+                    firstPageButton.Enabled = true;
+                    lastPageButton.Enabled = true;
                     if (ImageBox.Image != null)
                     {
-                        if (!copyButton.Enabled)
+                        if (!imageViewButton.Enabled)
                         {
                             addButton.Visible = false;
                         }
-                        else if (!undoButton.Enabled)
+                        else if (!textAndImageViewButton.Enabled)
                         {
                             if (TextBox1.SelectionLength > 0)
                             {
                                 TextBox1.SelectionLength = 0;
-                                clearSelectionButton.Visible = false;
+                                cutTextButton.Visible = false;
                             }
                             else
                             {
                                 addButton.Visible = false;
                             }
                         }
-                        pageButton.Visible = true;
+                        removePageButton.Visible = true;
                     }
 
                     assignImageButton.Enabled = false;
@@ -833,7 +833,7 @@ namespace WebClipMemo
             // The pending mode is reset on every call, so each confirm needs SetRemoveMode or
             // SetAddMode to be chosen again.
             pendingAction = DisplayState.None2;
-            if(undoButton.Enabled == false)
+            if(textAndImageViewButton.Enabled == false)
             {
                 confirmButton.ToolTipText = StringTable.GetString14();
             }
@@ -970,16 +970,16 @@ namespace WebClipMemo
             tabPage.Controls.Add(newPicTextBox);
 
             var newPicTextLabel = new Label();
-            CloneLabelStyled(HintLabel, ref newPicTextLabel);
+            CloneLabelStyled(ExtensionLabel, ref newPicTextLabel);
             tabPage.Controls.Add(newPicTextLabel);
 
             var newDownloadButton = new Button();
-            CloneButton(AddButton, ref newDownloadButton);
+            CloneButton(DownloadButton, ref newDownloadButton);
 
             var newPasteImageButton = new Button();
-            CloneButton(DeleteButton, ref newPasteImageButton);
+            CloneButton(PasteImageButton, ref newPasteImageButton);
 
-            newDownloadButton.Click += DownLoadButton_Click;
+            newDownloadButton.Click += DownloadButton_Click;
             newPasteImageButton.Click += PasteImageButton_Click;
             tabPage.Controls.Add(newDownloadButton);
             tabPage.Controls.Add(newPasteImageButton);

@@ -172,8 +172,8 @@ namespace WebClipMemo
             fileNameBox.ReadOnly = on;
             fileNameBox.BackColor = on ? Color.WhiteSmoke : Color.White;
             checkNameButton.Enabled = !on;
-            AddButton.Enabled = !on;
-            DeleteButton.Enabled = !on;
+            DownloadButton.Enabled = !on;
+            PasteImageButton.Enabled = !on;
             NoteTextBox.ReadOnly = on;
             NoteTextBox.BackColor = fileNameBox.BackColor;
             TextBox1.AllowDrop = !on;
@@ -184,17 +184,17 @@ namespace WebClipMemo
 
         private void ShowTextView(object sender, EventArgs e)
         {
-            SetView(cutButton);
+            SetView(textViewButton);
         }
 
         private void ShowImageView(object sender, EventArgs e)
         {
-            SetView(copyButton);
+            SetView(imageViewButton);
         }
 
         private void ShowTextAndImageView(object sender, EventArgs e)
         {
-            SetView(undoButton);
+            SetView(textAndImageViewButton);
         }
 
         // 押された表示ボタンを無効にし、その表示の画面とツールバーにする
@@ -204,11 +204,11 @@ namespace WebClipMemo
             {
                 SetExplanationMode(false);
             }
-            cutButton.Enabled = pressed != cutButton;
-            copyButton.Enabled = pressed != copyButton;
-            undoButton.Enabled = pressed != undoButton;
-            bool text = pressed != copyButton;
-            bool image = pressed != cutButton;
+            textViewButton.Enabled = pressed != textViewButton;
+            imageViewButton.Enabled = pressed != imageViewButton;
+            textAndImageViewButton.Enabled = pressed != textAndImageViewButton;
+            bool text = pressed != imageViewButton;
+            bool image = pressed != textViewButton;
             SplitContainer1.Panel2Collapsed = !image;
             SplitContainer1.Panel1Collapsed = !text;
 
@@ -216,17 +216,17 @@ namespace WebClipMemo
             btnDelLine.Visible = text;
             btnCopyText.Visible = text;
             assignImageButton.Visible = image;
-            previousButton.Visible = image;
-            nextButton.Visible = image;
+            firstPageButton.Visible = image;
+            lastPageButton.Visible = image;
             btnCopyImage.Visible = image;
-            clearSelectionButton.Visible = text && TextBox1.SelectionLength > 0;
-            pageButton.Visible = image && !clearSelectionButton.Visible && !(PageTabs.TabPages.Count == 1 && ImageBox.Image == null);
-            addButton.Visible = !clearSelectionButton.Visible && !pageButton.Visible;
+            cutTextButton.Visible = text && TextBox1.SelectionLength > 0;
+            removePageButton.Visible = image && !cutTextButton.Visible && !(PageTabs.TabPages.Count == 1 && ImageBox.Image == null);
+            addButton.Visible = !cutTextButton.Visible && !removePageButton.Visible;
 
             // 両方表示では戻す対象を選んでから確定する
             pendingAction = DisplayState.None2;
-            confirmButton.Enabled = !cutButton.Enabled ? deleteKeyButton.Enabled : !copyButton.Enabled && assignImageButton.Enabled;
-            confirmButton.ToolTipText = !undoButton.Enabled ? StringTable.GetString14() : StringTable.GetString13();
+            confirmButton.Enabled = !textViewButton.Enabled ? deleteKeyButton.Enabled : !imageViewButton.Enabled && assignImageButton.Enabled;
+            confirmButton.ToolTipText = !textAndImageViewButton.Enabled ? StringTable.GetString14() : StringTable.GetString13();
 
             formHeight += 1;
             AdjustLayout(null, null);
@@ -235,11 +235,11 @@ namespace WebClipMemo
         // 表示中の画面の最小フォーム高さ
         private int MinimumFormHeight()
         {
-            if (!cutButton.Enabled)
+            if (!textViewButton.Enabled)
             {
                 return showToolbar ? FormT_Hmin : FormT_Hmin - (ToolStrip_H1 - ToolStrip_H2);
             }
-            if (!copyButton.Enabled)
+            if (!imageViewButton.Enabled)
             {
                 return 230;
             }
@@ -338,7 +338,7 @@ namespace WebClipMemo
         }
 
         // クリップボードの URL の画像をページにする
-        private void DownLoadButton_Click(object sender, EventArgs e)
+        private void DownloadButton_Click(object sender, EventArgs e)
         {
             if (!Clipboard.ContainsText())
             {
@@ -435,11 +435,11 @@ namespace WebClipMemo
             deleteKeyButton.Enabled = true;
             TextBox1.Text = text.Remove(start, end - start);
             TextBox1.SelectionStart = start;
-            if (!cutButton.Enabled)
+            if (!textViewButton.Enabled)
             {
                 confirmButton.Enabled = true;
             }
-            else if (!undoButton.Enabled)
+            else if (!textAndImageViewButton.Enabled)
             {
                 confirmButton.ToolTipText = StringTable.GetString14();
             }

@@ -31,9 +31,9 @@ namespace WebClipMemo
 					// page itself is dropped and are never left parented to a removed page.
 					tp.Controls.Remove(ImageBox);
 					tp.Controls.Remove(TitleLabel);
-					tp.Controls.Remove(HintLabel);
-					tp.Controls.Remove(AddButton);
-					tp.Controls.Remove(DeleteButton);
+					tp.Controls.Remove(ExtensionLabel);
+					tp.Controls.Remove(DownloadButton);
+					tp.Controls.Remove(PasteImageButton);
 					tp.Controls.Remove(NoteTextBox);
 					tp.Controls.Remove(PagePanel);
 					PageTabs.TabPages.Remove(tp);
@@ -113,7 +113,7 @@ namespace WebClipMemo
 		private void CutClick(object r, EventArgs s)
 		{
 			CutSelectedText();
-			if (!undoButton.Enabled) {
+			if (!textAndImageViewButton.Enabled) {
 				confirmButton.ToolTipText = StringTable.GetString14();
 			}
 		}
@@ -124,7 +124,7 @@ namespace WebClipMemo
 				return;
 
 			RemoveCurrentTab();
-			if (!undoButton.Enabled) {
+			if (!textAndImageViewButton.Enabled) {
 				confirmButton.ToolTipText = StringTable.GetString14();
 			}
 		}
@@ -288,9 +288,9 @@ namespace WebClipMemo
 				tp.Controls.Remove(ImageBox);
 				tp.Controls.Remove(TitleLabel);
 				tp.Controls.Remove(NoteTextBox);
-				tp.Controls.Remove(HintLabel);
-				tp.Controls.Remove(AddButton);
-				tp.Controls.Remove(DeleteButton);
+				tp.Controls.Remove(ExtensionLabel);
+				tp.Controls.Remove(DownloadButton);
+				tp.Controls.Remove(PasteImageButton);
 				tp.Controls.Remove(PagePanel);
 				PageTabs.TabPages.Remove(tp);
 
@@ -344,23 +344,23 @@ namespace WebClipMemo
 
 			PageTabs.SelectedIndex = t - 1;
 
-			if (!copyButton.Enabled)
+			if (!imageViewButton.Enabled)
 				confirmButton.Enabled = true;
 
 			assignImageButton.Enabled = true;
 
 			//中身がなくなるのでボタンを押せなくする
 			if (PageTabs.TabPages.Count == 1 & ImageBox.Image == null) {
-				previousButton.Enabled = false;
-				nextButton.Enabled = false;
+				firstPageButton.Enabled = false;
+				lastPageButton.Enabled = false;
 				addButton.Visible = true;
-				pageButton.Visible = false;
+				removePageButton.Visible = false;
 				applyMenuItem.Enabled = false;
-				ab = AddButton;
+				ab = DownloadButton;
 			} else {
-				previousButton.Enabled = true;
-				nextButton.Enabled = true;
-				pageButton.Visible = true;
+				firstPageButton.Enabled = true;
+				lastPageButton.Enabled = true;
+				removePageButton.Visible = true;
 				addButton.Visible = false;
 				applyMenuItem.Enabled = true;
 				tp = PageTabs.SelectedTab;
@@ -396,20 +396,20 @@ namespace WebClipMemo
 			deleteKeyButton.Enabled = true;
 			TextBox1.SelectedText = StringTable.GetString0(); ;
 
-			if (!cutButton.Enabled) {
+			if (!textViewButton.Enabled) {
 				addButton.Visible = true;
 				confirmButton.Enabled = true;
-			} else if (!undoButton.Enabled) {
+			} else if (!textAndImageViewButton.Enabled) {
 				if (PageTabs.TabPages.Count == 1 & ImageBox.Image == null) {
 					addButton.Visible = true;
 				} else {
-					pageButton.Visible = true;
+					removePageButton.Visible = true;
 				}
 				confirmButton.ToolTipText = StringTable.GetString14();
 
 			}
 
-			clearSelectionButton.Visible = false;
+			cutTextButton.Visible = false;
 			//コンテキストメニューの切り取りとコピーを押せなくする
 			cutMenuItem.Enabled = false;
 			copyMenuItem.Enabled = false;
@@ -595,7 +595,7 @@ namespace WebClipMemo
 				deleteKeyButton.Text = BuildPreviewText(TextBox1.Text);
 			}
 
-			if (!cutButton.Enabled) {
+			if (!textViewButton.Enabled) {
 				confirmButton.Enabled = true;
 			}
 
@@ -785,18 +785,18 @@ namespace WebClipMemo
 				}
 			}
 
-			previousButton.Enabled = true;
-			nextButton.Enabled = true;
+			firstPageButton.Enabled = true;
+			lastPageButton.Enabled = true;
 
-			if (!undoButton.Enabled) {
+			if (!textAndImageViewButton.Enabled) {
 				if (TextBox1.SelectionLength > 0) {
 					TextBox1.SelectionLength = 0;
-					clearSelectionButton.Visible = false;
+					cutTextButton.Visible = false;
 				}
 			}
 
 			addButton.Visible = false;
-			pageButton.Visible = true;
+			removePageButton.Visible = true;
 			applyMenuItem.Enabled = true;
 		}
 
