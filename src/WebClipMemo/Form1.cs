@@ -48,7 +48,7 @@ namespace WebClipMemo
 		/// Copies the whole text, not just the selection. When there is a selection the user is
 		/// asked first, and Cancel aborts without touching the clipboard.
 		/// </summary>
-		private void CopyTextClick(object r, EventArgs s)
+		private void CopyTextClick(object sender, EventArgs e)
 		{
 			if (TextBox1.SelectionLength > 0) {
 				string cm = StringTable.GetString23() + Environment.NewLine + StringTable.GetString24();
@@ -74,7 +74,7 @@ namespace WebClipMemo
 		/// Any image or file list already on the clipboard is cleared first, so only the current
 		/// page's picture is left there afterwards.
 		/// </summary>
-		private void CopyImageClick(object r, EventArgs s)
+		private void CopyImageClick(object sender, EventArgs e)
 		{
 			TabPage tp;
 			PictureBox pb;
@@ -110,7 +110,7 @@ namespace WebClipMemo
 			b.Dispose();
 		}
 
-		private void CutClick(object r, EventArgs s)
+		private void CutClick(object sender, EventArgs e)
 		{
 			CutSelectedText();
 			if (!textAndImageViewButton.Enabled) {
@@ -118,7 +118,7 @@ namespace WebClipMemo
 			}
 		}
 
-		private void RemoveTabClick(object r, EventArgs s)
+		private void RemoveTabClick(object sender, EventArgs e)
 		{
 			if (!ConfirmAction(ConfirmKind.Normal))
 				return;
@@ -491,7 +491,7 @@ namespace WebClipMemo
 			return result;
 		}
 
-		private void DragEnterText(object r, DragEventArgs s)
+		private void DragEnterText(object sender, DragEventArgs e)
 		{
 			//クリーンナップ中は何もしない
 			if (dropDisabled)
@@ -499,11 +499,11 @@ namespace WebClipMemo
 
 			Focus();
 
-			if (s.Data.GetDataPresent(DataFormats.Text)) {
-				s.Effect = DragDropEffects.Copy;
+			if (e.Data.GetDataPresent(DataFormats.Text)) {
+				e.Effect = DragDropEffects.Copy;
 				return;
-			} else if (s.Data.GetDataPresent(DataFormats.FileDrop)) {
-				string[] filenames = (string[])s.Data.GetData(DataFormats.FileDrop);
+			} else if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
+				string[] filenames = (string[])e.Data.GetData(DataFormats.FileDrop);
 				string ext;
 
 				//1個でも違うものがあったら処理をしないようにする
@@ -514,7 +514,7 @@ namespace WebClipMemo
 					}
 				}
 
-				s.Effect = DragDropEffects.Copy;
+				e.Effect = DragDropEffects.Copy;
 			}
 		}
 
@@ -522,17 +522,17 @@ namespace WebClipMemo
 		/// Text dropped directly is used as is. Several text files are joined with newlines, and
 		/// files that decode to empty text are skipped.
 		/// </summary>
-		private void HandleTextDrop(object r, DragEventArgs s)
+		private void HandleTextDrop(object sender, DragEventArgs e)
 		{
 			string buf = StringTable.GetString0();
 			string s2 = StringTable.GetString0();
 
-			if (s.Data.GetDataPresent(DataFormats.Text)) {
+			if (e.Data.GetDataPresent(DataFormats.Text)) {
 				//テキストエディター等から直接ドロップされたテキスト情報をbuf(テキスト格納用変数)に格納
-				buf = (string)s.Data.GetData(DataFormats.UnicodeText);
+				buf = (string)e.Data.GetData(DataFormats.UnicodeText);
 
-			} else if (s.Data.GetDataPresent(DataFormats.FileDrop)) {
-				string[] filenames = (string[])s.Data.GetData(DataFormats.FileDrop);
+			} else if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
+				string[] filenames = (string[])e.Data.GetData(DataFormats.FileDrop);
 				string ext;
 
 				for (int i = 0; i <= filenames.Length - 1; i++) {
@@ -672,34 +672,34 @@ namespace WebClipMemo
 		/// File drops are accepted only when every file has one of the listed image extensions. A
 		/// single other file rejects the whole drop.
 		/// </summary>
-		private void DragEnterData(object r, DragEventArgs s)
+		private void DragEnterData(object sender, DragEventArgs e)
 		{
 			//クリーンナップ中は何もしない
 			if (dropDisabled)
 				return;
 
-			if (s.Data.GetDataPresent(DataFormats.FileDrop)) {
-				string[] filenames = (string[])s.Data.GetData(DataFormats.FileDrop);
+			if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
+				string[] filenames = (string[])e.Data.GetData(DataFormats.FileDrop);
 				string ext;
 
 				//1個でも違うものがあったら処理をしないようにする - .psd等ゴミが入ってくると困る
 				foreach (string fn in filenames) {
 					ext = Path.GetExtension(fn).ToLower();
 					if (!(ext == StringTable.GetString3() | ext == StringTable.GetString4() | ext == StringTable.GetString37() | ext == StringTable.GetString5() | ext == StringTable.GetString6() | ext == StringTable.GetString7() | ext == StringTable.GetString8() | ext == StringTable.GetString38())) {
-						s.Effect = DragDropEffects.None;
+						e.Effect = DragDropEffects.None;
 						return;
 					}
 				}
-				s.Effect = DragDropEffects.Copy;
+				e.Effect = DragDropEffects.Copy;
 
-			} else if (s.Data.GetDataPresent(DataFormats.EnhancedMetafile) & !s.Data.GetDataPresent(DataFormats.Text)) { //EnhancedMetafile
-				s.Effect = DragDropEffects.Copy;
-			} else if (s.Data.GetDataPresent(DataFormats.Rtf)) {
+			} else if (e.Data.GetDataPresent(DataFormats.EnhancedMetafile) & !e.Data.GetDataPresent(DataFormats.Text)) { //EnhancedMetafile
+				e.Effect = DragDropEffects.Copy;
+			} else if (e.Data.GetDataPresent(DataFormats.Rtf)) {
 				//リッチテキスト形式は受け取らない
-				s.Effect = DragDropEffects.None;
-			} else if (s.Data.GetDataPresent(DataFormats.Text) & allowTextFileDrop) {
+				e.Effect = DragDropEffects.None;
+			} else if (e.Data.GetDataPresent(DataFormats.Text) & allowTextFileDrop) {
 				//画像ファイル名で終わる文字列の場合だけ受け付ける
-				string ss = (string)s.Data.GetData(DataFormats.UnicodeText);
+				string ss = (string)e.Data.GetData(DataFormats.UnicodeText);
 				int l = ss.Length;
 				int i = ss.LastIndexOf('.');
 				// j is the length from the last dot to the end. Requiring 4 or 5 allows extensions
@@ -708,26 +708,26 @@ namespace WebClipMemo
 				int j = l - i;
 				//画像のドロップだと画像の名前が文字列として入っているのでその場合を識別するため
 				if (l < 5 | j > 5 | j < 4) {
-					s.Effect = DragDropEffects.None;
+					e.Effect = DragDropEffects.None;
 					return;
 				}
 
-				string e = Path.GetExtension(ss);
-				e = e.ToLower();
-				if (e == StringTable.GetString4() | e == StringTable.GetString37() | e == StringTable.GetString5() | e == StringTable.GetString7() | e == StringTable.GetString3() | e == StringTable.GetString8() | e == StringTable.GetString39()) {
-					s.Effect = DragDropEffects.Copy;
+				string extension = Path.GetExtension(ss);
+				extension = extension.ToLower();
+				if (extension == StringTable.GetString4() | extension == StringTable.GetString37() | extension == StringTable.GetString5() | extension == StringTable.GetString7() | extension == StringTable.GetString3() | extension == StringTable.GetString8() | extension == StringTable.GetString39()) {
+					e.Effect = DragDropEffects.Copy;
 				} else {
-					s.Effect = DragDropEffects.None;
+					e.Effect = DragDropEffects.None;
 				}
 			} else {
-				s.Effect = DragDropEffects.None;
+				e.Effect = DragDropEffects.None;
 			}
 		}
 
-		private void DropData(object r, DragEventArgs s)
+		private void DropData(object sender, DragEventArgs e)
 		{
-			if (s.Data.GetDataPresent(DataFormats.FileDrop)) {
-				string[] ff = (string[])s.Data.GetData(DataFormats.FileDrop);
+			if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
+				string[] ff = (string[])e.Data.GetData(DataFormats.FileDrop);
 				if (ff.Length != 0) {
 					if (!ConfirmAction(ConfirmKind.Compact)) //最初のページか最後のページで実行し、他のタブで実行するとページの移動が起こる
 						return;
@@ -738,10 +738,10 @@ namespace WebClipMemo
 						LoadFilePages(ff, StringTable.GetString0());
 					}
 				}
-			} else if (s.Data.GetDataPresent(DataFormats.EnhancedMetafile) & !s.Data.GetDataPresent(DataFormats.Text)) {
+			} else if (e.Data.GetDataPresent(DataFormats.EnhancedMetafile) & !e.Data.GetDataPresent(DataFormats.Text)) {
 				//EnhancedMetafile  
 				Image fn;
-				fn = (Image)s.Data.GetData(DataFormats.Bitmap);
+				fn = (Image)e.Data.GetData(DataFormats.Bitmap);
 
 				if (fn != null) {
 					if (!ConfirmAction(ConfirmKind.Compact)) //最初のページか最後のページで実行し、他のタブで実行するとページの移動が起こる
@@ -761,8 +761,8 @@ namespace WebClipMemo
 					InsertPage(0, p, fn2, fn2, fn, StringTable.GetString0());
 					isBusy = false;
 				}
-			} else if (s.Data.GetDataPresent(DataFormats.Text)) {
-				string u = s.Data.GetData(DataFormats.Text).ToString();
+			} else if (e.Data.GetDataPresent(DataFormats.Text)) {
+				string u = e.Data.GetData(DataFormats.Text).ToString();
 
 				if (u != StringTable.GetString0()) {
 					Image pn = DownloadImage(u);
