@@ -208,8 +208,8 @@ namespace WebClipMemo.Tests
             {
                 var form = StartWithPages(out string dir, out _);
                 var tabs = form.C<TabControl>("PageTabs");
-                Ui.Set(form, "protectionKey", dir);
-                Ui.Set(form, "warnBeforeClose", true);
+                Ui.Set(form, "memoFolder", dir);
+                Ui.Set(form, "askBeforePageMove", true);
                 tabs.SelectedIndex = 1;
                 Ui.Answer(Ui.Cancel);
                 Assert.False((bool)Ui.Call(form, "ConfirmAction", Enum.ToObject(typeof(Form1).GetNestedType("ConfirmKind", System.Reflection.BindingFlags.NonPublic), 0)));

@@ -43,9 +43,9 @@ namespace WebClipMemo
             folderDialog.RootFolder = Environment.SpecialFolder.Desktop;
 
             folderDialog.Description = StringTable.GetString56();
-            if (protectionKey != null && Directory.Exists(protectionKey))
+            if (memoFolder != null && Directory.Exists(memoFolder))
             {
-                initialFolder = protectionKey;
+                initialFolder = memoFolder;
             }
             else
             {
@@ -927,7 +927,7 @@ namespace WebClipMemo
             string filePath;
             string folder, memoName;
             int entryCount;
-            DisplayState displayState = DisplayState.Name;
+            DisplayState displayState = DisplayState.Empty;
 
             // Webメモを消去していい？
             if (!(dropDisabled == true || this.HasContent() == false))
@@ -941,9 +941,9 @@ namespace WebClipMemo
             }
 
             // 初期フォルダを設定
-            if (protectionKey != null && Directory.Exists(protectionKey))
+            if (memoFolder != null && Directory.Exists(memoFolder))
             {
-                openFileDialog.InitialDirectory = protectionKey;
+                openFileDialog.InitialDirectory = memoFolder;
             }
             else if (Directory.Exists(rootFolder))
             {
@@ -1041,7 +1041,7 @@ namespace WebClipMemo
                 NoteTextBox.Text = StringTable.GetString0();
                 TabSequence = 0;
                 fileNameBox.Text = StringTable.GetString0();
-                savedText2 = StringTable.GetString0();
+                undoText = StringTable.GetString0();
                 insertIndex = 0;
                 insertCount = 0;
                 dragImage = null;
@@ -1060,7 +1060,7 @@ namespace WebClipMemo
             }
 
             // Remembers this folder as the starting folder for later open and save dialogs.
-            protectionKey = folder;
+            memoFolder = folder;
 
             if (entryCount == 0)
             {
@@ -1217,14 +1217,14 @@ namespace WebClipMemo
             }
             savedTabCount = PageTabs.TabPages.Count;
             isDirty = false;
-            // Closing only warns if the memo loaded more than one tab.
+            // Only a memo loaded with more than one tab asks, once, before its pages move.
             if (savedTabCount > 1)
             {
-                warnBeforeClose = true;
+                askBeforePageMove = true;
             }
             else
             {
-                warnBeforeClose = false;
+                askBeforePageMove = false;
             }
 
             TextBox1.SelectionStart = TextBox1.TextLength;
@@ -1238,35 +1238,35 @@ namespace WebClipMemo
             {
                 if (savedPath != StringTable.GetString0())
                 {
-                    displayState = DisplayState.Date;
+                    displayState = DisplayState.Image;
                 }
             }
             else
             {
                 if (savedPath == StringTable.GetString0())
                 {
-                    displayState = DisplayState.NameDescending;
+                    displayState = DisplayState.Text;
                 }
                 else
                 {
-                    displayState = DisplayState.DateDescending;
+                    displayState = DisplayState.TextAndImage;
                 }
             }
 
-            if (displayState == DisplayState.NameDescending)
+            if (displayState == DisplayState.Text)
             {
                 this.ShowTextView(null, null);
                 return;
             }
 
-            if (displayState == DisplayState.Date)
+            if (displayState == DisplayState.Image)
             {
                 this.ShowImageView(null, null);
                 DownloadButton.Focus();
             }
             else
             {
-                if (displayState == DisplayState.DateDescending)
+                if (displayState == DisplayState.TextAndImage)
                 {
                     this.ShowTextAndImageView(null, null);
                     DownloadButton.Focus();

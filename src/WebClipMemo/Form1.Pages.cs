@@ -653,7 +653,7 @@ namespace WebClipMemo
                                 string w;
                                 // Consecutive Deletes at the same caret build one pending
                                 // deletion. A new run starts when there is none yet or the caret
-                                // has moved. The text is snapshotted in savedText2 at the start of
+                                // has moved. The text is snapshotted in undoText at the start of
                                 // a run so ApplyChanges can restore it.
                                 if (pendingDeletion == StringTable.GetString0() || TextBox1.SelectionStart != lastSelectionStart)
                                 {
@@ -663,7 +663,7 @@ namespace WebClipMemo
                                     pendingDeletion = w;
                                     deleteKeyButton.BackColor = Color.White;
                                     deleteKeyButton.Text = BuildPreviewText(pendingDeletion);
-                                    savedText2 = TextBox1.Text;
+                                    undoText = TextBox1.Text;
                                 }
                                 else
                                 {
@@ -732,7 +732,7 @@ namespace WebClipMemo
                 {
                     // Puts back the text snapshot taken at the start of the Delete run, and the
                     // caret where that run began.
-                    TextBox1.Text = savedText2;
+                    TextBox1.Text = undoText;
                     TextBox1.SelectionStart = savedCaret;
                     savedCaret = 0;
                     TextBox1.ScrollToCaret();
@@ -764,9 +764,9 @@ namespace WebClipMemo
 
                     // All pending-deletion state is cleared so the next Delete starts a new run
                     // against fresh text.
-                    if (savedText2 != StringTable.GetString0())
+                    if (undoText != StringTable.GetString0())
                     {
-                        savedText2 = StringTable.GetString0();
+                        undoText = StringTable.GetString0();
                     }
                     pendingDeletion = StringTable.GetString0();
                     deleteKeyButton.Text = StringTable.GetString0();
@@ -832,7 +832,7 @@ namespace WebClipMemo
             }
             // The pending mode is reset on every call, so each confirm needs SetRemoveMode or
             // SetAddMode to be chosen again.
-            pendingAction = DisplayState.None2;
+            pendingAction = DisplayState.None;
             if(textAndImageViewButton.Enabled == false)
             {
                 confirmButton.ToolTipText = StringTable.GetString14();

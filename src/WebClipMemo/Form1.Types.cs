@@ -38,13 +38,13 @@ namespace WebClipMemo
 
         private enum DisplayState
         {
-            Name,
-            NameDescending,
-            Date,
-            DateDescending,
+            Empty,
+            Text,
+            Image,
+            TextAndImage,
             TextOnly,
             ImageOnly,
-            None2,
+            None,
         }
 
         private enum StatusKind

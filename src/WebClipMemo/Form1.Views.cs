@@ -41,18 +41,18 @@ namespace WebClipMemo
         private bool isBusy;
         private bool isDirty;
         private bool dropDisabled;
-        private bool warnBeforeClose;
+        private bool askBeforePageMove;
         private bool suppressSplitterEvent;
         private Bitmap LoadedBitmap;
         private int TabSequence;
         private string currentFormat;
-        private string protectionKey = StringTable.GetString0();
+        private string memoFolder = StringTable.GetString0();
         private string appVersion;
         private string pendingDeletion = StringTable.GetString0();
         private int lastSelectionStart;
-        private DisplayState pendingAction = DisplayState.None2;
+        private DisplayState pendingAction = DisplayState.None;
         private string savedText = StringTable.GetString0();
-        private string savedText2 = StringTable.GetString0();
+        private string undoText = StringTable.GetString0();
         private int savedCaret;
         private string savedPath = StringTable.GetString0();
         private Image SavedImage;
@@ -224,7 +224,7 @@ namespace WebClipMemo
             addButton.Visible = !cutTextButton.Visible && !removePageButton.Visible;
 
             // 両方表示では戻す対象を選んでから確定する
-            pendingAction = DisplayState.None2;
+            pendingAction = DisplayState.None;
             confirmButton.Enabled = !textViewButton.Enabled ? deleteKeyButton.Enabled : !imageViewButton.Enabled && assignImageButton.Enabled;
             confirmButton.ToolTipText = !textAndImageViewButton.Enabled ? StringTable.GetString14() : StringTable.GetString13();
 
@@ -428,7 +428,7 @@ namespace WebClipMemo
             int end = text.IndexOf('\n', caret);
             end = end < 0 ? text.Length : end + 1;
 
-            savedText2 = text;
+            undoText = text;
             savedCaret = caret;
             deleteKeyButton.BackColor = Color.White;
             deleteKeyButton.Text = BuildPreviewText(text.Substring(start, end - start));

@@ -372,7 +372,7 @@ namespace WebClipMemo
 		}
 
 		/// <summary>
-		/// The cut text goes to the clipboard, and the text before the cut is kept in savedText2.
+		/// The cut text goes to the clipboard, and the text before the cut is kept in undoText.
 		/// savedCaret is set to the end of the former selection.
 		/// </summary>
 		private void CutSelectedText()
@@ -382,7 +382,7 @@ namespace WebClipMemo
 
 			string prevTxt;
 			prevTxt = TextBox1.Text;
-			savedText2 = prevTxt;
+			undoText = prevTxt;
 
 			savedCaret = TextBox1.SelectionStart + TextBox1.SelectionLength;
 
@@ -585,7 +585,7 @@ namespace WebClipMemo
 			if (TextBox1.TextLength == 0)
 				return;
 
-			savedText2 = TextBox1.Text;
+			undoText = TextBox1.Text;
 
 			if (TextBox1.SelectionLength != 0) {
 				deleteKeyButton.Text = BuildPreviewText(TextBox1.SelectedText);
@@ -817,7 +817,7 @@ namespace WebClipMemo
 			Bitmap ip = null;
 
 			//確認しない設定かタブページが1ページしかない場合
-			if (protectionKey == StringTable.GetString0() | warnBeforeClose == false | PageTabs.TabPages.Count < 2) {
+			if (memoFolder == StringTable.GetString0() | askBeforePageMove == false | PageTabs.TabPages.Count < 2) {
 				return true;
 			} else if (n == default(ConfirmKind)) {
 				s = StringTable.GetString40();
@@ -967,7 +967,7 @@ namespace WebClipMemo
 			}
 
 			// After one confirmed rearrangement, later calls return true without asking again.
-			warnBeforeClose = false;
+			askBeforePageMove = false;
 			isBusy = false;
 			return true;
 		}
