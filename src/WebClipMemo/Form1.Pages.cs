@@ -16,7 +16,6 @@ namespace WebClipMemo
         //---------------------------------------------------------------------------------------
         // メソッド
         //---------------------------------------------------------------------------------------
-      // -------------- void --------------
         private void AddPageList(string[] pictures, string memoFileName)
         {
             // Walks every file in pictures and turns each into a page. Whatever page 0 holds is
@@ -213,7 +212,7 @@ namespace WebClipMemo
             ImageBox.Image = new Bitmap(LoadedBitmap);
             ImageBox.Refresh();
         }
-      // -------------- bool --------------
+
         private bool IsExternalPath(string filename)
         {
             // A path counts as external only when it is not under the user's local application
@@ -230,7 +229,7 @@ namespace WebClipMemo
             }
             return isOuter;
         }
-      // -------------- Image --------------
+
         private Image DownloadImage(string url)
         {
             // Returns null if the URL cannot be opened or the data is not an image. Callers must
@@ -264,7 +263,7 @@ namespace WebClipMemo
 
             return image;
         }
-      // -------------- void --------------
+
         private void LoadFilePages(string[] pictures, string memoFileName)
         {
             // Like AddPageList, but every file is loaded as it is reached, so every page gets real
@@ -441,7 +440,7 @@ namespace WebClipMemo
                 NoteTextBox.SelectionStart = 0;
             }
         }
-      // -------------- void --------------
+
         private void CloneLabelBasic(Label src, ref Label dest)
         {
             // Name is copied so each cloned control can later be found inside its tab by name with
@@ -453,7 +452,7 @@ namespace WebClipMemo
             dest.Size = src.Size;
             dest.Visible = src.Visible;
         }
-      // -------------- void --------------
+
         private void CloneLabelStyled(Label src, ref Label dest)
         {
             dest.Name = src.Name;
@@ -475,7 +474,7 @@ namespace WebClipMemo
                 dest.Visible = false;
             }
         }
-      // -------------- void --------------
+
         private void CloneButton(Button src, ref Button dest)
         {
             dest.Name = src.Name;
@@ -494,7 +493,7 @@ namespace WebClipMemo
                 dest.Visible = false;
             }
         }
-      // -------------- void --------------
+
         private void ClonePictureBox(PictureBox src, ref PictureBox dest)
         {
             dest.Name = src.Name;
@@ -508,7 +507,7 @@ namespace WebClipMemo
             // Image itself is not copied here.
             dest.Tag = src.Tag;
         }
-      // -------------- void --------------
+
         private void ClonePanel(Panel src, ref Panel dest)
         {
             dest.Name = src.Name;
@@ -525,7 +524,7 @@ namespace WebClipMemo
                 dest.Visible = false;
             }
         }
-      // -------------- void --------------
+
         private void CloneTextBox(TextBox src, ref TextBox dest)
         {
             dest.Name = src.Name;
@@ -544,7 +543,7 @@ namespace WebClipMemo
                 dest.Visible = false;
             }
         }
-      // -------------- void --------------
+
         private void RefreshToolbarOnMouse(object sender, MouseEventArgs e)
         {
             // In read-only mode any selection is cleared at once, and the toolbar is left
@@ -597,7 +596,7 @@ namespace WebClipMemo
                 copyMenuItem.Enabled = true;
             }
         }
-      // -------------- void --------------
+
         private void HandleKeyDown(object sender, KeyEventArgs e)
         {
             // Key handling is off while dropDisabled is set.
@@ -688,14 +687,14 @@ namespace WebClipMemo
                 }
             }
         }
-      // -------------- void --------------
+
         private void ResetPendingKeys(object sender, KeyPressEventArgs e)
         {
             // Any KeyPress ends a Delete run. A typed character therefore starts a fresh run at
             // the next Delete. Delete itself does not raise KeyPress.
             pendingDeletion = StringTable.GetString0();
         }
-      // -------------- void --------------
+
         private void ShowVersion()
         {
             var asm = Assembly.GetExecutingAssembly();
@@ -704,7 +703,7 @@ namespace WebClipMemo
             appVersion = ver.ToString();
             versionLabel.Text = StringTable.GetString45() + appVersion;
         }
-      // -------------- void --------------
+
         private void HandleDragOver(object sender, DragEventArgs e)
         {
             if (dropDisabled)
@@ -719,7 +718,7 @@ namespace WebClipMemo
                 PageTabs.SelectedIndex = 0;
             }
         }
-      // -------------- void --------------
+
         private void ApplyChanges(object sender, EventArgs e)
         {
             // && binds before ||, so when textViewButton is disabled the text restore runs whatever
@@ -838,7 +837,7 @@ namespace WebClipMemo
                 confirmButton.ToolTipText = StringTable.GetString14();
             }
         }
-      // -------------- void --------------
+
         private void SetRemoveMode(object sender, EventArgs e)
         {
             // Arms the text-restore branch of ApplyChanges and enables the confirm button for it.
@@ -846,7 +845,7 @@ namespace WebClipMemo
             confirmButton.Enabled = true;
             confirmButton.ToolTipText = StringTable.GetString13();
         }
-      // -------------- void --------------
+
         private void SetAddMode(object sender, EventArgs e)
         {
             // Arms the page-insert branch of ApplyChanges and enables the confirm button for it.
@@ -854,7 +853,7 @@ namespace WebClipMemo
             confirmButton.Enabled = true;
             confirmButton.ToolTipText = StringTable.GetString13();
         }
-      // -------------- void --------------
+
         private void InsertPage(int undoCnt, int redoCnt, string picTextBoxText, string picNumberLabelText, Image backgroundImage, string picturePath)
         {
             FileStream fs1 = null;
@@ -1143,7 +1142,7 @@ namespace WebClipMemo
             currCurrentPictLabel.Text = picNumberLabelText;
             currCurrentPictTextbox.Text = picTextBoxText;
         }
-      // -------------- void --------------
+
         private void SaveFile(object sender, EventArgs e)
         {
             // A memo with one empty page and empty text is refused.
