@@ -53,9 +53,8 @@ namespace WebClipMemo
             }
 
             folderDialog.SelectedPath = initialFolder;
-            IWin32Window Owner = null;
 
-            DialogResult result = FolderDialogHelper.ShowDialog(folderDialog, Owner);
+            DialogResult result = FolderDialogHelper.ShowDialog(folderDialog, null);
 
             if (result == DialogResult.OK)
             {
@@ -791,8 +790,7 @@ namespace WebClipMemo
             if (textFontSize != oldFontSize)
             {
                 // The new size is applied to the text box using its current font family.
-                Font newFont = new Font(TextBox1.Font.FontFamily, (float)textFontSize);
-                TextBox1.Font = newFont;
+                TextBox1.Font = new Font(TextBox1.Font.FontFamily, textFontSize);
             }
         }
 

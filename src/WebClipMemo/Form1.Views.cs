@@ -106,7 +106,7 @@ namespace WebClipMemo
             {
                 Bounds = new Rectangle(FormLeft, FormTop, FormWidth, FormHeight);
             }
-            TextBox1.Font = new Font(TextBox1.Font.FontFamily, (float)textFontSize);
+            TextBox1.Font = new Font(TextBox1.Font.FontFamily, textFontSize);
             toolStripHeight = showToolbar ? ToolStrip_H1 : ToolStrip_H2;
             pictureTop = pageControlsVisible ? PictureBox_T1 : 3;
             SplitContainer1.Panel2MinSize = pageControlsVisible ? Panel2MinSizeL : Panel2MinSizeS;

@@ -53,8 +53,7 @@ namespace WebClipMemo
 			if (TextBox1.SelectionLength > 0) {
 				string cm = StringTable.GetString23() + Environment.NewLine + StringTable.GetString24();
 
-				DialogResult result = default(DialogResult);
-				result = MessageBox.Show(cm, StringTable.GetString25(), MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
+				DialogResult result = MessageBox.Show(cm, StringTable.GetString25(), MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
 				if (result == DialogResult.Cancel)
 					return;
 			}
@@ -380,9 +379,7 @@ namespace WebClipMemo
 			if (TextBox1.SelectionLength == 0)
 				return;
 
-			string prevTxt;
-			prevTxt = TextBox1.Text;
-			undoText = prevTxt;
+			undoText = TextBox1.Text;
 
 			savedCaret = TextBox1.SelectionStart + TextBox1.SelectionLength;
 
@@ -394,7 +391,7 @@ namespace WebClipMemo
 			deleteKeyButton.BackColor = Color.White;
 			deleteKeyButton.Text = BuildPreviewText(TextBox1.SelectedText);
 			deleteKeyButton.Enabled = true;
-			TextBox1.SelectedText = StringTable.GetString0(); ;
+			TextBox1.SelectedText = StringTable.GetString0();
 
 			if (!textViewButton.Enabled) {
 				addButton.Visible = true;
@@ -830,8 +827,7 @@ namespace WebClipMemo
 			}
 
 			r = StringTable.GetString43() + s + StringTable.GetString44();
-			DialogResult result = default(DialogResult);
-			result = MessageBox.Show(this, r, s, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
+			DialogResult result = MessageBox.Show(this, r, s, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
 			if (result == DialogResult.Cancel)
 				return false;
 
