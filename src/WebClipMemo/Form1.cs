@@ -804,7 +804,7 @@ namespace WebClipMemo
 		/// without asking or moving anything when protection is off, the warning is off, or there
 		/// are fewer than 2 pages. An unknown kind returns false.
 		/// </summary>
-		private bool ConfirmAction(ConfirmKind n) //最初のページか最後のページで実行し、他のタブで実行するとページの移動が起こる
+		private bool ConfirmAction(ConfirmKind kind) //最初のページか最後のページで実行し、他のタブで実行するとページの移動が起こる
 		{
 			string s;
 			string r = StringTable.GetString0();
@@ -816,11 +816,11 @@ namespace WebClipMemo
 			//確認しない設定かタブページが1ページしかない場合
 			if (memoFolder == StringTable.GetString0() | askBeforePageMove == false | PageTabs.TabPages.Count < 2) {
 				return true;
-			} else if (n == default(ConfirmKind)) {
+			} else if (kind == ConfirmKind.Compact) {
 				s = StringTable.GetString40();
-			} else if (n == ConfirmKind.Normal) {
+			} else if (kind == ConfirmKind.Normal) {
 				s = StringTable.GetString41();
-			} else if (n == ConfirmKind.Expanded) {
+			} else if (kind == ConfirmKind.Expanded) {
 				s = StringTable.GetString42();
 			} else {
 				return false;
