@@ -22,7 +22,7 @@ namespace ClipMemo.Config
         ///   このクラスで使用されているキャッシュされた ResourceManager インスタンスを返します。
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceCache
+        internal static global::System.Resources.ResourceManager ResourceManager
         {
             get
             {
