@@ -854,7 +854,7 @@ namespace WebClipMemo
             confirmButton.ToolTipText = StringTable.GetString13();
         }
 
-        private void InsertPage(int undoCnt, int redoCnt, string picTextBoxText, string picNumberLabelText, Image backgroundImage, string picturePath)
+        private void InsertPage(int pageIndex, int pageNumber, string picTextBoxText, string picNumberLabelText, Image backgroundImage, string picturePath)
         {
             FileStream fs1 = null;
             Image picture = null;
@@ -911,25 +911,25 @@ namespace WebClipMemo
                 return;
             }
 
-            // Picks the target index. undoCnt wins when it is non-zero. Otherwise redoCnt is used,
-            // unless it is larger than the tab count, in which case the target is 0.
+            // Picks the target index. pageIndex wins when it is non-zero. Otherwise pageNumber is
+            // used, unless it is larger than the tab count, in which case the target is 0.
             int numTabPages = PageTabs.TabPages.Count;
-            int nowDeleteTabNo;
-            if (undoCnt == 0)
+            int targetIndex;
+            if (pageIndex == 0)
             {
-                if (numTabPages < redoCnt)
+                if (numTabPages < pageNumber)
                 {
                     // TabPageの数を超えていたら 0 に設定
-                    nowDeleteTabNo = undoCnt;
+                    targetIndex = pageIndex;
                 }
                 else
                 {
-                    nowDeleteTabNo = redoCnt;
+                    targetIndex = pageNumber;
                 }
             }
             else
             {
-                nowDeleteTabNo = undoCnt;
+                targetIndex = pageIndex;
             }
 
             SuspendLayout();
@@ -942,9 +942,9 @@ namespace WebClipMemo
 
             // TabPageを追加
             numTabPages++;
-            // forwardDeletedTabNo is the 0-based index of the tab appended below, which is always
+            // newTabIndex is the 0-based index of the tab appended below, which is always
             // the last one.
-            int forwardDeletedTabNo = numTabPages - 1;
+            int newTabIndex = numTabPages - 1;
             tabPage.Text = numTabPages.ToString();
             tabPage.BackColor = Color.Gray;
 
@@ -993,7 +993,7 @@ namespace WebClipMemo
             string pictPath, pictTextboxText, pictLabelText;
             // For target 0, page 0's content is moved into the new last tab rather than shifting
             // every page. Page 0 is then overwritten below.
-            if (nowDeleteTabNo == 0)
+            if (targetIndex == 0)
             {
                 // 絵、絵に対応する項目を新しいTabPageに入れる
                 pict = ImageBox.Image;
@@ -1002,7 +1002,7 @@ namespace WebClipMemo
                 pictTextboxText = NoteTextBox.Text;
                 pictLabelText = TitleLabel.Text;
 
-                PageTabs.SelectedIndex = forwardDeletedTabNo;
+                PageTabs.SelectedIndex = newTabIndex;
                 TabPage nowTabPage = PageTabs.SelectedTab;
                 var currentPictLabel = nowTabPage.Controls.Find(StringTable.GetString28(), true).First() as Label;
                 var currentPictTextbox = nowTabPage.Controls.Find(StringTable.GetString27(), true).First() as TextBox;
@@ -1028,10 +1028,10 @@ namespace WebClipMemo
                 currentPictLabel.Text = pictLabelText;
                 currentPictTextbox.Text = pictTextboxText;
             }
-            else if (nowDeleteTabNo < forwardDeletedTabNo)
+            else if (targetIndex < newTabIndex)
             {
                 // 挿入位置より後ろのページの内容を一つずつ後ろへずらす
-                for (int counter = forwardDeletedTabNo; counter > nowDeleteTabNo; counter--)
+                for (int counter = newTabIndex; counter > targetIndex; counter--)
                 {
                     // 対象TabPageに移動
                     PageTabs.SelectedIndex = counter - 1;
@@ -1082,7 +1082,7 @@ namespace WebClipMemo
             }
 
             // 挿入位置のTabPageに、挿入する内容を入れる
-            PageTabs.SelectedIndex = nowDeleteTabNo;
+            PageTabs.SelectedIndex = targetIndex;
             TabPage currentTabPage = PageTabs.SelectedTab;
             var currCurrentPictLabel = currentTabPage.Controls.Find(StringTable.GetString28(), true).First() as Label;
             var currCurrentPictTextbox = currentTabPage.Controls.Find(StringTable.GetString27(), true).First() as TextBox;
