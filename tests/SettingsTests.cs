@@ -124,9 +124,9 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = Memo.Start(Memo.Edit());
-                form.Press("lblTag1");
-                form.Press("lblTag1");
-                form.Press("lblTab");
+                form.Press("lblFileNameHint");
+                form.Press("lblFileNameHint");
+                form.Press("lblSaveHint");
                 Assert.Single(Application.OpenForms.OfType<Form2>());
                 Assert.Single(Application.OpenForms.OfType<Form5>());
                 Assert.True(Application.OpenForms.OfType<Form5>().First().Height <= Screen.PrimaryScreen.Bounds.Height);

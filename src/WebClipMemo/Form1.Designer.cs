@@ -23,8 +23,8 @@ namespace WebClipMemo
             this.ToolStrip1             = new System.Windows.Forms.ToolStrip();
             this.lblEType               = new System.Windows.Forms.ToolStripLabel();
             this.ToolStripSeparator3    = new System.Windows.Forms.ToolStripSeparator();
-            this.lblTag1                = new System.Windows.Forms.ToolStripLabel();
-            this.lblTab                 = new System.Windows.Forms.ToolStripLabel();
+            this.lblFileNameHint        = new System.Windows.Forms.ToolStripLabel();
+            this.lblSaveHint            = new System.Windows.Forms.ToolStripLabel();
             this.ToolStripSeparator2    = new System.Windows.Forms.ToolStripSeparator();
             this.versionLabel           = new System.Windows.Forms.ToolStripLabel();
             this.ToolStrip2             = new ToolStripEx();
@@ -121,7 +121,7 @@ namespace WebClipMemo
             this.ToolStrip1.Dock = System.Windows.Forms.DockStyle.None;
             this.ToolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.ToolStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
-            this.ToolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.lblEType, this.ToolStripSeparator3, this.lblTag1, this.lblTab, this.ToolStripSeparator2, this.versionLabel});
+            this.ToolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.lblEType, this.ToolStripSeparator3, this.lblFileNameHint, this.lblSaveHint, this.ToolStripSeparator2, this.versionLabel});
             this.ToolStrip1.Location = new System.Drawing.Point(0, 0);
             this.ToolStrip1.Name = StringTable.GetString135();
             this.ToolStrip1.Size = new System.Drawing.Size(447, 25);
@@ -141,22 +141,22 @@ namespace WebClipMemo
             this.ToolStripSeparator3.AutoSize = false;
             this.ToolStripSeparator3.Name = StringTable.GetString140();
             this.ToolStripSeparator3.Size = new System.Drawing.Size(12, 25);
-            // lblTag1
-            this.lblTag1.AutoSize = false;
-            this.lblTag1.Font = new System.Drawing.Font(StringTable.GetString137(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
-            this.lblTag1.Name = StringTable.GetString141();
-            this.lblTag1.Size = new System.Drawing.Size(220, 22);
-            this.lblTag1.Text = StringTable.GetString142();
-            this.lblTag1.ToolTipText = StringTable.GetString143();
-            this.lblTag1.Click += new System.EventHandler(this.ShowHint2);
-            // lblTab
-            this.lblTab.Font = new System.Drawing.Font(StringTable.GetString137(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
-            this.lblTab.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.lblTab.Name = StringTable.GetString144();
-            this.lblTab.Size = new System.Drawing.Size(118, 22);
-            this.lblTab.Text = StringTable.GetString145();
-            this.lblTab.ToolTipText = StringTable.GetString146();
-            this.lblTab.Click += new System.EventHandler(this.ShowHint5);
+            // lblFileNameHint
+            this.lblFileNameHint.AutoSize = false;
+            this.lblFileNameHint.Font = new System.Drawing.Font(StringTable.GetString137(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.lblFileNameHint.Name = StringTable.GetString141();
+            this.lblFileNameHint.Size = new System.Drawing.Size(220, 22);
+            this.lblFileNameHint.Text = StringTable.GetString142();
+            this.lblFileNameHint.ToolTipText = StringTable.GetString143();
+            this.lblFileNameHint.Click += new System.EventHandler(this.ShowFileNameHint);
+            // lblSaveHint
+            this.lblSaveHint.Font = new System.Drawing.Font(StringTable.GetString137(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((int)(128)));
+            this.lblSaveHint.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.lblSaveHint.Name = StringTable.GetString144();
+            this.lblSaveHint.Size = new System.Drawing.Size(118, 22);
+            this.lblSaveHint.Text = StringTable.GetString145();
+            this.lblSaveHint.ToolTipText = StringTable.GetString146();
+            this.lblSaveHint.Click += new System.EventHandler(this.ShowSaveHint);
             // ToolStripSeparator2
             this.ToolStripSeparator2.Name = StringTable.GetString147();
             this.ToolStripSeparator2.Size = new System.Drawing.Size(6, 25);
@@ -748,8 +748,8 @@ namespace WebClipMemo
         private System.Windows.Forms.ToolStrip ToolStrip1;
         private System.Windows.Forms.ToolStripLabel lblEType;
         private System.Windows.Forms.ToolStripSeparator ToolStripSeparator3;
-        private System.Windows.Forms.ToolStripLabel lblTag1;
-        private System.Windows.Forms.ToolStripLabel lblTab;
+        private System.Windows.Forms.ToolStripLabel lblFileNameHint;
+        private System.Windows.Forms.ToolStripLabel lblSaveHint;
         private System.Windows.Forms.ToolStripSeparator ToolStripSeparator2;
         private System.Windows.Forms.ToolStripLabel versionLabel;
         private ToolStripEx ToolStrip2;

@@ -875,13 +875,13 @@ namespace WebClipMemo
         }
 
         // ファイル名の解説
-        private void ShowHint2(object sender, EventArgs e)
+        private void ShowFileNameHint(object sender, EventArgs e)
         {
             // Only one hint window is kept at a time; while it is still open, another click does
             // nothing.
-            if (hint2 == null || hint2.IsDisposed)
+            if (fileNameHint == null || fileNameHint.IsDisposed)
             {
-                hint2 = new Form2();
+                fileNameHint = new Form2();
             }
             else
             {
@@ -890,20 +890,20 @@ namespace WebClipMemo
 
             int screenHeight = Screen.PrimaryScreen.Bounds.Height;
             // The window is cut to the primary screen height so that it fits on that screen.
-            if (screenHeight < hint2.Height)
+            if (screenHeight < fileNameHint.Height)
             {
-                hint2.Height = screenHeight;
+                fileNameHint.Height = screenHeight;
             }
 
-            hint2.Show(this);
+            fileNameHint.Show(this);
         }
 
         // 上下に並べて保存の解説
-        private void ShowHint5(object sender, EventArgs e)
+        private void ShowSaveHint(object sender, EventArgs e)
         {
-            if (hint5 == null || hint5.IsDisposed)
+            if (saveHint == null || saveHint.IsDisposed)
             {
-                hint5 = new Form5();
+                saveHint = new Form5();
             }
             else
             {
@@ -911,12 +911,12 @@ namespace WebClipMemo
             }
 
             int screenHeight = Screen.PrimaryScreen.Bounds.Height;
-            if (screenHeight < hint5.Height)
+            if (screenHeight < saveHint.Height)
             {
-                hint5.Height = screenHeight;
+                saveHint.Height = screenHeight;
             }
 
-            hint5.Show(this);
+            saveHint.Show(this);
         }
 
         //ファイル読み込み

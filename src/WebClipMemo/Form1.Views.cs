@@ -66,8 +66,8 @@ namespace WebClipMemo
         private int toolStripHeight = ToolStrip_H1;
         private int splitterDistance = 325;
         private int pictureTop = PictureBox_T1;
-        private Form2 hint2;
-        private Form5 hint5;
+        private Form2 fileNameHint;
+        private Form5 saveHint;
         private TextBox menuTextBox;
 
         public static int FormLeft { get; set; }
