@@ -721,8 +721,8 @@ namespace WebClipMemo
 
         private void ApplyChanges(object sender, EventArgs e)
         {
-            // && binds before ||, so when textViewButton is disabled the text restore runs whatever
-            // pendingAction is. Otherwise it needs undo disabled and TextOnly.
+            // && binds before ||, so in the text view the text restore runs whatever pendingAction
+            // is. Otherwise it needs the text-and-image view and TextOnly.
             if (!textViewButton.Enabled || !textAndImageViewButton.Enabled && pendingAction == DisplayState.TextOnly)
             {
                 // The restore only works with the memo box focused. Otherwise the user is told and
@@ -780,8 +780,8 @@ namespace WebClipMemo
                 }
             }
 
-            // The same precedence applies: a disabled imageViewButton alone is enough to insert the
-            // held page.
+            // The same precedence applies: the image view alone is enough to insert the held
+            // page.
             if (!imageViewButton.Enabled || !textAndImageViewButton.Enabled && pendingAction == DisplayState.ImageOnly)
             {
                 if (dragImage != null || dragPath != StringTable.GetString0())
