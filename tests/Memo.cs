@@ -30,7 +30,7 @@ namespace WebClipMemo.Tests
             for (int i = 0; i < 10; i++) Application.DoEvents();
         }
 
-        public static T C<T>(this Form1 form, string name) => Ui.Get<T>(form, name);
+        public static T Field<T>(this Form1 form, string name) => Ui.Get<T>(form, name);
 
         public static void Press(this Form1 form, string item)
         {
@@ -129,7 +129,7 @@ namespace WebClipMemo.Tests
 
         private static Control Page(Form1 form, int i, string name)
         {
-            var tabs = form.C<TabControl>("PageTabs");
+            var tabs = form.Field<TabControl>("PageTabs");
             tabs.SelectedIndex = i;
             Pump();
             return tabs.TabPages[i].Controls.Find(name, true).First();

@@ -14,7 +14,7 @@ namespace WebClipMemo.Tests
         {
             var form = Memo.Start(Memo.Edit(viewer));
             form.Activate();
-            memo = form.C<TextBox>("TextBox1");
+            memo = form.Field<TextBox>("TextBox1");
             memo.Focus();
             Memo.Pump();
             return form;
@@ -46,7 +46,7 @@ namespace WebClipMemo.Tests
                 form.Press("cutTextButton");
                 Assert.Equal("world", memo.Text);
                 Assert.Equal("hello ", Clipboard.GetText());
-                Assert.True(form.C<ToolStripButton>("confirmButton").Enabled);
+                Assert.True(form.Field<ToolStripButton>("confirmButton").Enabled);
                 form.Press("confirmButton");
                 Assert.Equal("hello world", memo.Text);
                 form.Dispose();
@@ -76,7 +76,7 @@ namespace WebClipMemo.Tests
                 Ui.Answer(Ui.Ok, Ui.OpenFile(Path.Combine(dir, "m.txt")));
                 form.Press("btnOpen");
                 Assert.Equal("opened", memo.Text);
-                Assert.False(form.C<ToolStripButton>("confirmButton").Enabled);
+                Assert.False(form.Field<ToolStripButton>("confirmButton").Enabled);
                 form.Dispose();
             });
         }
@@ -94,7 +94,7 @@ namespace WebClipMemo.Tests
                     Memo.Key(memo, Keys.Delete);
                 }
                 Assert.Equal("aef", memo.Text);
-                Assert.Equal("bcd", form.C<ToolStripButton>("deleteKeyButton").Text);
+                Assert.Equal("bcd", form.Field<ToolStripButton>("deleteKeyButton").Text);
                 form.Press("confirmButton");
                 Assert.Equal("abcdef", memo.Text);
                 form.Dispose();
@@ -111,7 +111,7 @@ namespace WebClipMemo.Tests
                 memo.SelectionStart = 5;
                 form.Press("btnDelLine");
                 Assert.Equal("one\nthree", memo.Text);
-                Assert.Equal("two", form.C<ToolStripButton>("deleteKeyButton").Text.TrimEnd());
+                Assert.Equal("two", form.Field<ToolStripButton>("deleteKeyButton").Text.TrimEnd());
                 form.Press("confirmButton");
                 Assert.Equal("one\ntwo\nthree", memo.Text);
                 form.Dispose();
@@ -163,7 +163,7 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = Start(out var memo);
-                var paste = form.C<ToolStripMenuItem>("pasteTextMenuItem");
+                var paste = form.Field<ToolStripMenuItem>("pasteTextMenuItem");
                 Clipboard.Clear();
                 Memo.Raise(memo, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                 Assert.False(paste.Enabled);
@@ -171,15 +171,15 @@ namespace WebClipMemo.Tests
                 Memo.Raise(memo, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                 Assert.True(paste.Enabled);
 
-                var name = form.C<TextBox>("fileNameBox");
+                var name = form.Field<TextBox>("fileNameBox");
                 name.Text = "trip";
                 name.SelectAll();
                 Memo.Raise(name, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
-                Assert.True(form.C<ToolStripMenuItem>("cutMenuItem").Enabled);
-                form.C<ToolStripMenuItem>("cutMenuItem").PerformClick();
+                Assert.True(form.Field<ToolStripMenuItem>("cutMenuItem").Enabled);
+                form.Field<ToolStripMenuItem>("cutMenuItem").PerformClick();
                 Assert.Equal("", name.Text);
                 Assert.Equal("trip", Clipboard.GetText());
-                form.C<ToolStripMenuItem>("pasteTextMenuItem").PerformClick();
+                form.Field<ToolStripMenuItem>("pasteTextMenuItem").PerformClick();
                 Assert.Equal("trip", name.Text);
                 form.Dispose();
             });
@@ -192,9 +192,9 @@ namespace WebClipMemo.Tests
             {
                 var form = Start(out var memo, "S0");
                 string dir = Memo.NewFolder();
-                Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 4, Color.Red), Memo.Png(dir, "b.png", 4, Color.Red));
-                var menu = form.C<ContextMenuStrip>("cmsText");
-                foreach (var box in new Control[] { memo, form.C<TextBox>("fileNameBox"), form.PageName(0), form.PageName(1) })
+                Memo.DropFiles(form.Field<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 4, Color.Red), Memo.Png(dir, "b.png", 4, Color.Red));
+                var menu = form.Field<ContextMenuStrip>("cmsText");
+                foreach (var box in new Control[] { memo, form.Field<TextBox>("fileNameBox"), form.PageName(0), form.PageName(1) })
                 {
                     // Mono's own TextBox menu (which its ContextMenu hides) would win over the program's, and wait for a click
                     Assert.Null(typeof(Control).GetField("context_menu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));

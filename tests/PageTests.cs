@@ -15,13 +15,13 @@ namespace WebClipMemo.Tests
         {
             dir = Memo.NewFolder();
             var form = Memo.Start(Memo.Edit());
-            box = form.C<PictureBox>("ImageBox");
+            box = form.Field<PictureBox>("ImageBox");
             Memo.DropFiles(box, Memo.Png(dir, "c.png", 30, Color.Blue), Memo.Png(dir, "a.png", 10, Color.Red), Memo.Png(dir, "b.png", 20, Color.Green));
             return form;
         }
 
         private static int[] Sizes(Form1 form) =>
-            Enumerable.Range(0, form.C<TabControl>("PageTabs").TabCount).Select(i => form.PagePicture(i).Image?.Width ?? 0).ToArray();
+            Enumerable.Range(0, form.Field<TabControl>("PageTabs").TabCount).Select(i => form.PagePicture(i).Image?.Width ?? 0).ToArray();
 
         [Fact]
         public void DroppingImageFilesAddsAPageShowingEach()
@@ -31,7 +31,7 @@ namespace WebClipMemo.Tests
                 var form = StartWithPages(out _, out _);
                 // Page 1 takes the last file of the sorted drop; the others follow in order.
                 Assert.Equal(new[] { 30, 10, 20 }, Sizes(form));
-                Assert.True(form.C<ToolStripButton>("removePageButton").Visible);
+                Assert.True(form.Field<ToolStripButton>("removePageButton").Visible);
                 form.Dispose();
             });
         }
@@ -44,11 +44,11 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = Memo.Start(Memo.Edit());
-                var box = form.C<PictureBox>("ImageBox");
+                var box = form.Field<PictureBox>("ImageBox");
                 Assert.Equal(DragDropEffects.None, Memo.DropFiles(box, Memo.Png(dir, "a.png", 4, Color.Red), Path.Combine(dir, "n.txt")));
                 Assert.Equal(DragDropEffects.None, Memo.Drop(box, new DataObject(DataFormats.Text, "http://127.0.0.1/page.html"), false));
                 Assert.Equal(DragDropEffects.Copy, Memo.Drop(box, new DataObject(DataFormats.Text, "http://127.0.0.1/a.png"), false));
-                Assert.Equal(1, form.C<TabControl>("PageTabs").TabCount);
+                Assert.Equal(1, form.Field<TabControl>("PageTabs").TabCount);
                 Assert.Null(box.Image);
                 form.Dispose();
             });
@@ -100,7 +100,7 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = Memo.Start(Memo.Edit());
-                Assert.Equal(DragDropEffects.Copy, Memo.Drop(form.C<PictureBox>("ImageBox"), new DataObject(DataFormats.Text, url)));
+                Assert.Equal(DragDropEffects.Copy, Memo.Drop(form.Field<PictureBox>("ImageBox"), new DataObject(DataFormats.Text, url)));
                 Clipboard.SetText(url);
                 form.Press("DownloadButton");
                 Assert.Equal(new[] { 16, 16 }, Sizes(form));
@@ -115,7 +115,7 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = StartWithPages(out _, out _);
-                var tabs = form.C<TabControl>("PageTabs");
+                var tabs = form.Field<TabControl>("PageTabs");
                 form.Press("lastPageButton");
                 Assert.Equal(2, tabs.SelectedIndex);
                 form.Press("firstPageButton");
@@ -133,7 +133,7 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = StartWithPages(out _, out _);
-                var tabs = form.C<TabControl>("PageTabs");
+                var tabs = form.Field<TabControl>("PageTabs");
                 string name = form.PageName(page).Text;
                 tabs.SelectedIndex = page;
                 form.Press("removePageButton");
@@ -157,7 +157,7 @@ namespace WebClipMemo.Tests
                 var form = StartWithPages(out string dir, out PictureBox box);
                 Memo.DropFiles(box, Memo.Png(dir, "d.png", 40, Color.Yellow));
                 int[] pages = Sizes(form);
-                form.C<TabControl>("PageTabs").SelectedIndex = 1;
+                form.Field<TabControl>("PageTabs").SelectedIndex = 1;
                 form.Press("removePageButton");
                 form.Press("assignImageButton");
                 form.Press("confirmButton");
@@ -172,17 +172,17 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = StartWithPages(out string dir, out _);
-                form.C<TabControl>("PageTabs").SelectedIndex = 1;
+                form.Field<TabControl>("PageTabs").SelectedIndex = 1;
                 form.Press("removePageButton");
                 // the click on the open button takes the focus from the page's button, as under Xvfb
-                form.C<ToolStrip>("ToolStrip2").Focus();
+                form.Field<ToolStrip>("ToolStrip2").Focus();
                 File.WriteAllText(Path.Combine(dir, "m.txt"), "memo");
                 Memo.Png(dir, "m_(001).png", 10, Color.Red);
                 Ui.Answer(Ui.Ok, Ui.OpenFile(Path.Combine(dir, "m.txt")));
                 form.Press("btnOpen");
                 form.Press("assignImageButton");
                 form.Press("confirmButton");
-                Assert.Equal(1, form.C<TabControl>("PageTabs").TabCount);
+                Assert.Equal(1, form.Field<TabControl>("PageTabs").TabCount);
                 form.Dispose();
             });
         }
@@ -193,9 +193,9 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = StartWithPages(out _, out _);
-                form.C<TabControl>("PageTabs").SelectedIndex = 1;
+                form.Field<TabControl>("PageTabs").SelectedIndex = 1;
                 Clipboard.SetText("harbour");
-                form.C<ToolStripMenuItem>("applyMenuItem").PerformClick();
+                form.Field<ToolStripMenuItem>("applyMenuItem").PerformClick();
                 Assert.Equal("harbour", form.PageName(1).Text);
                 form.Dispose();
             });
@@ -207,7 +207,7 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = StartWithPages(out string dir, out _);
-                var tabs = form.C<TabControl>("PageTabs");
+                var tabs = form.Field<TabControl>("PageTabs");
                 Ui.Set(form, "memoFolder", dir);
                 Ui.Set(form, "askBeforePageMove", true);
                 tabs.SelectedIndex = 1;
@@ -245,17 +245,17 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = OpenMemoWithABadPage(out string dir);
-                var box = form.C<PictureBox>("ImageBox");
+                var box = form.Field<PictureBox>("ImageBox");
                 var image = new DataObject(DataFormats.EnhancedMetafile, new Bitmap(8, 8));
                 image.SetData(DataFormats.Bitmap, image.GetData(DataFormats.EnhancedMetafile));
                 Ui.Answer(Ui.Cancel);
                 Memo.Drop(box, image);
                 Ui.Answer(Ui.Cancel);
                 Memo.Drop(box, new DataObject(DataFormats.Text, url));
-                Assert.Equal(3, form.C<TabControl>("PageTabs").TabCount);
+                Assert.Equal(3, form.Field<TabControl>("PageTabs").TabCount);
                 // a page with a file still loads it when selected, and the next page takes the next number
                 Assert.Equal(30, form.PagePicture(2).Image?.Width);
-                form.C<TabControl>("PageTabs").SelectedIndex = 0;
+                form.Field<TabControl>("PageTabs").SelectedIndex = 0;
                 Ui.Answer(Ui.Ok);
                 Memo.Drop(box, image);
                 Assert.Equal("(004)", form.PageName(0).Text);
@@ -270,10 +270,10 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = OpenMemoWithABadPage(out string dir);
-                form.C<TabControl>("PageTabs").SelectedIndex = 1;
+                form.Field<TabControl>("PageTabs").SelectedIndex = 1;
                 Ui.Answer(Ui.Ok);
-                Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "d.png", 40, Color.Yellow));
-                Assert.Equal(4, form.C<TabControl>("PageTabs").TabCount);
+                Memo.DropFiles(form.Field<PictureBox>("ImageBox"), Memo.Png(dir, "d.png", 40, Color.Yellow));
+                Assert.Equal(4, form.Field<TabControl>("PageTabs").TabCount);
                 form.Dispose();
             });
         }
@@ -285,8 +285,8 @@ namespace WebClipMemo.Tests
             {
                 string dir = Memo.NewFolder();
                 var form = Memo.Start(Memo.Edit());
-                Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 10, Color.Red), Memo.NoImage(dir, "b.png"), Memo.Png(dir, "c.png", 30, Color.Blue), Memo.Png(dir, "d.png", 40, Color.Green));
-                form.C<TabControl>("PageTabs").SelectedIndex = 1;
+                Memo.DropFiles(form.Field<PictureBox>("ImageBox"), Memo.Png(dir, "a.png", 10, Color.Red), Memo.NoImage(dir, "b.png"), Memo.Png(dir, "c.png", 30, Color.Blue), Memo.Png(dir, "d.png", 40, Color.Green));
+                form.Field<TabControl>("PageTabs").SelectedIndex = 1;
                 form.Press("removePageButton");
                 Assert.Equal(new[] { 40, 0, 30 }, Sizes(form));
                 form.Dispose();
@@ -300,7 +300,7 @@ namespace WebClipMemo.Tests
             {
                 string dir = Memo.NewFolder();
                 var form = Memo.Start(Memo.Edit());
-                var box = form.C<PictureBox>("ImageBox");
+                var box = form.Field<PictureBox>("ImageBox");
                 Memo.DropFiles(box, Memo.NoImage(dir, "b.png"));
                 form.Press("removePageButton");
                 Memo.DropFiles(box, Memo.Png(dir, "a.png", 10, Color.Red), Memo.Png(dir, "c.png", 30, Color.Blue));

@@ -29,21 +29,21 @@ namespace WebClipMemo.Tests
                 });
                 form.Press("btnSetting");
                 Assert.True(shownPng && shownToolbar);
-                Assert.False(form.C<ToolStrip>("ToolStrip1").Visible);
-                Assert.False(form.C<Panel>("PagePanel").Visible);
-                Assert.Equal(14f, form.C<TextBox>("TextBox1").Font.Size);
-                using (var g = form.CreateGraphics()) g.MeasureString("memo", form.C<TextBox>("TextBox1").Font);
-                Assert.Equal(".jpg", form.C<Label>("ExtensionLabel").Text);
-                Memo.DropFiles(form.C<PictureBox>("ImageBox"), Memo.Png(Memo.NewFolder(), "a.png", 8, System.Drawing.Color.Red));
-                form.C<TextBox>("fileNameBox").Text = "j";
+                Assert.False(form.Field<ToolStrip>("ToolStrip1").Visible);
+                Assert.False(form.Field<Panel>("PagePanel").Visible);
+                Assert.Equal(14f, form.Field<TextBox>("TextBox1").Font.Size);
+                using (var g = form.CreateGraphics()) g.MeasureString("memo", form.Field<TextBox>("TextBox1").Font);
+                Assert.Equal(".jpg", form.Field<Label>("ExtensionLabel").Text);
+                Memo.DropFiles(form.Field<PictureBox>("ImageBox"), Memo.Png(Memo.NewFolder(), "a.png", 8, System.Drawing.Color.Red));
+                form.Field<TextBox>("fileNameBox").Text = "j";
                 Ui.Answer(Ui.Ok, Ui.Ok);
                 form.Press("btnSave");
                 Assert.Equal(new[] { "j.txt", "j_(001).jpg" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
                 form.Close();
 
                 form = Memo.Start(File.ReadAllText(Memo.Ini));
-                Assert.False(form.C<ToolStrip>("ToolStrip1").Visible);
-                Assert.Equal(14f, form.C<TextBox>("TextBox1").Font.Size);
+                Assert.False(form.Field<ToolStrip>("ToolStrip1").Visible);
+                Assert.Equal(14f, form.Field<TextBox>("TextBox1").Font.Size);
                 bool shownJpeg = false, shownNames = true;
                 Ui.Answer(d =>
                 {
@@ -83,10 +83,10 @@ namespace WebClipMemo.Tests
         private static void AssertStrips(Form1 form, bool toolbar)
         {
             int top = toolbar ? 25 : 0;
-            if (toolbar) Assert.Same(form.C<ToolStrip>("ToolStrip1"), At(form, new Point(10, 1)));
-            Assert.Same(form.C<ToolStrip>("ToolStrip2"), At(form, new Point(10, top + 1)));
-            Assert.Same(form.C<ToolStrip>("ToolStrip2"), At(form, new Point(10, top + 40)));
-            Assert.Equal(top + 41, form.C<Control>("fileNamePanel").Top);
+            if (toolbar) Assert.Same(form.Field<ToolStrip>("ToolStrip1"), At(form, new Point(10, 1)));
+            Assert.Same(form.Field<ToolStrip>("ToolStrip2"), At(form, new Point(10, top + 1)));
+            Assert.Same(form.Field<ToolStrip>("ToolStrip2"), At(form, new Point(10, top + 40)));
+            Assert.Equal(top + 41, form.Field<Control>("fileNamePanel").Top);
         }
 
         private static Control At(Control parent, Point p)
@@ -110,9 +110,9 @@ namespace WebClipMemo.Tests
                     settings.CancelButton.PerformClick();
                 });
                 form.Press("btnSetting");
-                Assert.True(form.C<ToolStrip>("ToolStrip1").Visible);
-                Assert.Equal(8f, form.C<TextBox>("TextBox1").Font.Size);
-                Assert.Equal(".png", form.C<Label>("ExtensionLabel").Text);
+                Assert.True(form.Field<ToolStrip>("ToolStrip1").Visible);
+                Assert.Equal(8f, form.Field<TextBox>("TextBox1").Font.Size);
+                Assert.Equal(".png", form.Field<Label>("ExtensionLabel").Text);
                 Assert.Equal("S385", Form1.PicImageFormat);
                 form.Dispose();
             });

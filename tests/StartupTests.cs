@@ -16,14 +16,14 @@ namespace WebClipMemo.Tests
             {
                 var form = Memo.Start("[S469]\nS470=40\nS471=30\n[S472]\nS473=600\nS474=500\n[S475]\nS472=12\n[S479]\nS480=S482\n");
                 Assert.Equal(new Rectangle(40, 30, 600, 500), form.Bounds);
-                Assert.Equal(12f, form.C<TextBox>("TextBox1").Font.Size);
-                Assert.False(form.C<ToolStrip>("ToolStrip1").Visible);
-                var commands = form.C<ToolStrip>("ToolStrip2");
+                Assert.Equal(12f, form.Field<TextBox>("TextBox1").Font.Size);
+                Assert.False(form.Field<ToolStrip>("ToolStrip1").Visible);
+                var commands = form.Field<ToolStrip>("ToolStrip2");
                 Assert.Equal(0, form.PointToClient(commands.PointToScreen(Point.Empty)).Y);
-                Assert.Equal(commands.Height, form.C<Panel>("fileNamePanel").Top);
+                Assert.Equal(commands.Height, form.Field<Panel>("fileNamePanel").Top);
                 // No StartEdit key: explanation mode, the memo read-only and closed to drops.
-                Assert.True(form.C<TextBox>("TextBox1").ReadOnly);
-                Assert.False(form.C<TextBox>("TextBox1").AllowDrop);
+                Assert.True(form.Field<TextBox>("TextBox1").ReadOnly);
+                Assert.False(form.Field<TextBox>("TextBox1").AllowDrop);
                 form.Dispose();
             });
         }
@@ -51,7 +51,7 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = Memo.Start(Memo.Edit());
-                form.C<TextBox>("TextBox1").Text = "unsaved";
+                form.Field<TextBox>("TextBox1").Text = "unsaved";
                 File.Delete(Memo.Ini);
                 Ui.Answer(Ui.Cancel);
                 form.Close();

@@ -15,13 +15,13 @@ namespace WebClipMemo.Tests
             {
                 var form = Memo.Start(Memo.Edit("S0"));
                 form.Press(button);
-                var split = form.C<SplitContainer>("SplitContainer1");
+                var split = form.Field<SplitContainer>("SplitContainer1");
                 Assert.Equal(text, !split.Panel1Collapsed);
                 Assert.Equal(images, !split.Panel2Collapsed);
                 foreach (var name in new[] { "textViewButton", "imageViewButton", "textAndImageViewButton" })
-                    Assert.Equal(name != button, form.C<ToolStripButton>(name).Enabled);
-                Assert.Equal(text, form.C<ToolStripButton>("deleteKeyButton").Visible);
-                Assert.Equal(images, form.C<ToolStripButton>("assignImageButton").Visible);
+                    Assert.Equal(name != button, form.Field<ToolStripButton>(name).Enabled);
+                Assert.Equal(text, form.Field<ToolStripButton>("deleteKeyButton").Visible);
+                Assert.Equal(images, form.Field<ToolStripButton>("assignImageButton").Visible);
                 form.Dispose();
             });
         }
@@ -32,8 +32,8 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = Memo.Start(Memo.Edit("S2"));
-                Assert.False(form.C<ToolStripButton>("imageViewButton").Enabled);
-                Assert.True(form.C<SplitContainer>("SplitContainer1").Panel1Collapsed);
+                Assert.False(form.Field<ToolStripButton>("imageViewButton").Enabled);
+                Assert.True(form.Field<SplitContainer>("SplitContainer1").Panel1Collapsed);
                 form.Dispose();
             });
         }
@@ -44,12 +44,12 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = Memo.Start(null);
-                var memo = form.C<TextBox>("TextBox1");
+                var memo = form.Field<TextBox>("TextBox1");
                 Assert.True(memo.ReadOnly);
                 form.Press("textViewButton");
                 Assert.False(memo.ReadOnly);
                 Assert.True(memo.AllowDrop);
-                Assert.True(form.C<PictureBox>("ImageBox").AllowDrop);
+                Assert.True(form.Field<PictureBox>("ImageBox").AllowDrop);
                 form.Dispose();
             });
         }
@@ -60,8 +60,8 @@ namespace WebClipMemo.Tests
             Ui.Run(() =>
             {
                 var form = Memo.Start(Memo.Edit());
-                var split = form.C<SplitContainer>("SplitContainer1");
-                var tabs = form.C<TabControl>("PageTabs");
+                var split = form.Field<SplitContainer>("SplitContainer1");
+                var tabs = form.Field<TabControl>("PageTabs");
                 split.SplitterDistance = 200;
                 Memo.Pump();
                 form.Height += 150;
@@ -69,7 +69,7 @@ namespace WebClipMemo.Tests
                 Assert.Equal(200, split.SplitterDistance);
                 Assert.Equal(form.ClientSize.Height, split.Bottom);
                 Assert.Equal(split.Panel2.ClientSize, tabs.Size);
-                var memo = form.C<TextBox>("TextBox1");
+                var memo = form.Field<TextBox>("TextBox1");
                 Assert.Equal(split.Panel1.ClientSize.Height - 6, memo.Height);
 
                 form.Height = 100;
